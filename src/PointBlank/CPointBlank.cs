@@ -545,6 +545,7 @@ namespace PointBlank
          this.ClientSize = new System.Drawing.Size(792, 442);
          this.Controls.Add(this.mControlDatabase);
          this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+         this.KeyPreview = true;
          this.Menu = this.Windows;
          this.MinimumSize = new System.Drawing.Size(640, 480);
          this.Name = "CPointBlank";
@@ -1786,7 +1787,6 @@ namespace PointBlank
             writer.Close();
 
             xmlDoc.Load(filename);
-            return;
          }
 
          XmlNode SettingsRoot = xmlDoc.DocumentElement["Settings"];
@@ -2115,28 +2115,28 @@ namespace PointBlank
       private string XmlVarReader(XmlNode root, string section, string value, string defaultval)
       {
          XmlNode sect = root[section];
-         if (sect[value] == null)
+         if (sect == null || sect[value] == null)
             return Convert.ToString(defaultval);
          return sect[value].InnerText;
       }
       private Boolean XmlVarReader(XmlNode root, string section, string value, Boolean defaultval)
       {
          XmlNode sect = root[section];
-         if (sect[value] == null)
+         if (sect == null || sect[value] == null)
             return Convert.ToBoolean(defaultval);
          return Convert.ToBoolean(sect[value].InnerText);
       }
       private float XmlVarReader(XmlNode root, string section, string value, float defaultval)
       {
          XmlNode sect = root[section];
-         if (sect[value] == null)
+         if (sect == null || sect[value] == null)
             return defaultval;
          return float.Parse(sect[value].InnerText);
       }
       private double XmlVarReader(XmlNode root, string section, string value, double defaultval)
       {
          XmlNode sect = root[section];
-         if (sect[value] == null)
+         if (sect == null || sect[value] == null)
             return defaultval;
          return Convert.ToDouble(sect[value].InnerText);
       }

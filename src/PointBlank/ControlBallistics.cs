@@ -184,7 +184,7 @@ namespace PointBlank
             controlTargDist.Setup(ControlUnitEditBox.CONTROL_TYPES.TYPE_YARDS_METERS, "Zero Distance");
             controlTemperature.Setup(ControlUnitEditBox.CONTROL_TYPES.TYPE_F_C, "Temperature");
             controlWeight.Setup(ControlUnitEditBox.CONTROL_TYPES.TYPE_GRAINS_GRAMS, "Bullet Weight");
-            controlVelocity.Setup(ControlUnitEditBox.CONTROL_TYPES.TYPE_FT_M, "Velocity");
+            controlVelocity.Setup(ControlUnitEditBox.CONTROL_TYPES.TYPE_FPS_MS, "Velocity");
 
             controlAltitude.SetIsReadOnly(false);
             controlScopeHeight.SetIsReadOnly(false);
@@ -969,7 +969,7 @@ namespace PointBlank
   
         public void SetToolTips()
         {
-            toolTip1.SetToolTip(BalliBC, "Bullet Velocity");
+            toolTip1.SetToolTip(BalliBC, "Ballistic Coefficient");
             controlAltitude.SetToolTipString("Altitude");
             controlScopeHeight.SetToolTipString("Sight Height above bore");
             controlTargDist.SetToolTipString("Target Zero Distance");
@@ -1030,6 +1030,7 @@ namespace PointBlank
             this.tab_Wind.Invalidate();
 
             MOATableHeader();
+            UpdatePBRList();
         }
 
         /// <summary>
@@ -1070,6 +1071,7 @@ namespace PointBlank
                 if (ltn != null)
                 {
                     BalliVars[idx].mNode = ltn;
+                    BalliVars[idx].mTarg = null;
                     BalliVars[idx].mFireArm = ltn.Parent as ControlDatabase.FirearmTreeNode;
                 }
 
@@ -1122,7 +1124,8 @@ namespace PointBlank
             UpdateListbox();
 
             MOATableHeader();
-            tabOutput.Invalidate();
+            UpdatePBRList();
+            tabOutput.Invalidate(true);
         }
 
         private void BalliSelectColor_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -1390,7 +1393,7 @@ namespace PointBlank
                         // Computes mMaxRange + 1 samples at a step of 1, so TrajectoryData has one
                         // entry per whole range unit from 0 to mMaxRange inclusive. The getters
                         // index it directly by rounded distance.
-                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, wndvel, temp, alt, angle, mMaxRange + 1, 1);
+                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, wndvel, temp, alt, angle, (int)Math.Ceiling(GetCorrectedDistance(mMaxRange)) + 1, 1);
                         BalliVars[i].mIsValid = true;
 
                         // Shows the export button only when the table tab is open and the selected
@@ -1682,7 +1685,7 @@ namespace PointBlank
                     continue;
                 }
 
-                if (i > (num_Rows - 1))
+                if (i == (num_Rows - 1))
                 {
                     marker = string.Format("{0}", bIsMetric == true ? "cm" : "in");
                 }

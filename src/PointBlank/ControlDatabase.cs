@@ -204,7 +204,7 @@ namespace PointBlank
             else
             {
                 System.Console.WriteLine("Clicked Calibers Node");
-                SwitchView(VIEW_TYPE.VIEW_HELP);
+                SwitchView(VIEW_TYPE.VIEW_CALIBERS);
             }
         }
 
@@ -1150,6 +1150,7 @@ namespace PointBlank
                     newshot.mX = shot.mX;
                     newshot.mY = shot.mY;
                     newshot.mActive = shot.mActive;
+                    newshot.mColor = shot.mColor;
 
                     dest.mShotString.Add(newshot);
                 }

@@ -617,7 +617,7 @@ namespace PointBlank
             // With zero or one active shot, the spread is reported as 0.
             if (N <= 1)
             {
-                mStdDev.SetDataField(stdDev.ToString());
+                mStdDev.SetDataField(String.Format("{0:0.0000}", stdDev));
                 return stdDev;
             }
 
@@ -649,7 +649,7 @@ namespace PointBlank
             // 10.
             vars = vars / (N - 1);
             stdDev = Math.Sqrt(vars);
-            mStdDev.SetDataField(stdDev.ToString());
+            mStdDev.SetDataField(String.Format("{0:0.0000}", stdDev));
 
             return stdDev;
         }
@@ -680,6 +680,7 @@ namespace PointBlank
 
             // The displayed value is in fps; converting it for display is left to the unit box.
             mVelocity.SetDataField(avVel.ToString());
+            nodeRef.mAvVel = avVel;
 
             // and send to parent load
             ControlDatabase.LoadTreeNode loadNode = nodeRef.Parent as ControlDatabase.LoadTreeNode;
@@ -763,7 +764,7 @@ namespace PointBlank
 
             grpRadius = avVel;
 
-            mGroup.SetDataField(avVel.ToString());
+            mGroup.SetDataField(String.Format("{0:0.0000}", avVel));
         }
 
         public void CalcWidestSpread()
@@ -805,7 +806,7 @@ namespace PointBlank
                 }
             }
 
-            mWidest.SetDataField(max.ToString());
+            mWidest.SetDataField(String.Format("{0:0.0000}", max));
 
         }
 
@@ -1005,7 +1006,9 @@ namespace PointBlank
                 item.mActive = false;
             }
             
-            ReorderListView();
+            // The list is rebuilt once the check box has finished changing; rebuilding it inside
+            // the event fails under Mono.
+            BeginInvoke(new MethodInvoker(ReorderListView));
             imagepanel.Invalidate();
         }
 

@@ -239,7 +239,7 @@ namespace PointBlank
                         ftn2.mWeaponData.mScopeDate = nfire.GetScopeDate();
                         ftn2.mWeaponData.mScopePrice = nfire.GetScopePrice();
                         ftn2.mWeaponData.mScopeSerial = nfire.GetScopeSerial();
-                        ftn2.mWeaponData.mModel = nfire.GetScopeModel();
+                        ftn2.mWeaponData.mScopeModel = nfire.GetScopeModel();
                         ftn2.mWeaponData.mDate = nfire.GetDate();
                         ftn2.mWeaponData.mPrice = nfire.GetPrice();
                         ftn2.mWeaponData.mSerial = nfire.GetSerial();
@@ -406,7 +406,7 @@ namespace PointBlank
                 ftn.mWeaponData.mScopeDate = nfire.GetScopeDate();
                 ftn.mWeaponData.mScopePrice = nfire.GetScopePrice();
                 ftn.mWeaponData.mScopeSerial = nfire.GetScopeSerial();
-                ftn.mWeaponData.mModel = nfire.GetScopeModel();
+                ftn.mWeaponData.mScopeModel = nfire.GetScopeModel();
                 ftn.mWeaponData.mDate = nfire.GetDate();
                 ftn.mWeaponData.mPrice = nfire.GetPrice();
                 ftn.mWeaponData.mSerial = nfire.GetSerial();
@@ -527,6 +527,8 @@ namespace PointBlank
                         s.mVelocity = v;
                         s.mX = x;
                         s.mY = y;
+                        s.mActive = true;
+                        s.mColor = System.Drawing.Color.White;
                         tn.mShotString.Add(s);
                     }
                     

@@ -54,6 +54,7 @@ namespace PointBlank
                 ControlDatabase.TargetTreeNode tn = new ControlDatabase.TargetTreeNode();
 
                 tn.mName           = name;
+                tn.Text            = name;
                 tn.mDate           = date;
                 tn.mWind           = Units.SafeStr2Double(wind, false);
                 tn.mTemperature    = Units.SafeStr2Double(temp, false);
@@ -83,6 +84,7 @@ namespace PointBlank
                             s.mX = Units.SafeStr2Double(x, false);
                             s.mY = Units.SafeStr2Double(y, false);
                             s.mActive = true;
+                            s.mColor = Color.White;
                             tn.mShotString.Add(s);
                         }
                     }

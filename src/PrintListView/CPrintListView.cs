@@ -91,6 +91,9 @@ namespace PrintListView
 				// starts the next group.
 				if ((rightX > e.MarginBounds.Right) || (colCnt == lv.Columns.Count - 1))
 				{
+					if (colCnt == lv.Columns.Count - 1)
+						colCnt++;
+
 					// reset Y coordinates and row cnt
 					float lastY = startY;
 					int rowCnt = 0;
@@ -105,9 +108,6 @@ namespace PrintListView
 
 						if (lastY > e.MarginBounds.Bottom)
 						{
-							if (colCnt == lv.Columns.Count - 1)
-								colCnt++;
-							
 							localpv = new printPageVars();
 							localpv.startX = lastrowCnt;
 							localpv.endX = rowCnt;
