@@ -49,6 +49,9 @@ namespace PointBlank
 			edScopeDate.Text = r.mScopeDate;
 			mCustomScopeHeight.SetDataField( r.mScopeHeight );
 			edComments.Text = r.mComments;
+
+			// The node shows the name even when the box already held the same text.
+			NameChanged( this, EventArgs.Empty );
 		}
 
 		/// <summary>

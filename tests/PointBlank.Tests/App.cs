@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -23,7 +24,7 @@ namespace PointBlank.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "pbtest-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            foreach (string f in Directory.GetFiles(Path.GetDirectoryName(typeof(App).Assembly.Location)))
                 if (f.EndsWith(".slk") || f.EndsWith(".bmp"))
                     File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
             if (databaseXml != null)
@@ -100,6 +101,86 @@ namespace PointBlank.Tests
         public static ControlDatabase Db
         {
             get { return Shared.mControlDatabase; }
+        }
+    }
+
+    /// <summary>The database tree of the shared program, used as a user would.</summary>
+    public static class Tree
+    {
+        public static TreeNode Root
+        {
+            get { return App.Db.TreeView.Nodes[0]; }
+        }
+
+        /// <summary>Leaves ballistics and empties the tree, with the root selected.</summary>
+        public static void Reset()
+        {
+            App.Db.ActivateBallistics(false);
+            Select(Root);
+            Root.Nodes.Clear();
+        }
+
+        public static void Select(TreeNode node)
+        {
+            App.Db.TreeView.SelectedNode = node;
+        }
+
+        /// <summary>Presses New (or Delete) below the tree for the selected node.</summary>
+        public static void New()
+        {
+            Ui.Click(App.Db, "btnNewItem");
+        }
+
+        public static void Delete(string answer)
+        {
+            Ui.WhenMessage(answer);
+            Ui.Click(App.Db, "btnDeleteItem");
+        }
+
+        /// <summary>New Firearm for the selected root or caliber, picking the caliber by name.</summary>
+        public static ControlDatabase.FirearmTreeNode NewFirearm(string caliber)
+        {
+            Ui.When<ChooseCaliber>(c =>
+            {
+                ListBox list = Ui.Field<ListBox>(c, "listCalibers");
+                for (int i = 0; i < list.Items.Count; i++)
+                    if (list.Items[i].ToString().EndsWith(" " + caliber))
+                        list.SelectedIndex = i;
+                Ui.Press(c, "Ok");
+            });
+            New();
+            return (ControlDatabase.FirearmTreeNode)App.Db.TreeView.SelectedNode;
+        }
+
+        public static ControlDatabase.LoadTreeNode NewLoad(ControlDatabase.FirearmTreeNode gun)
+        {
+            Select(gun);
+            New();
+            return (ControlDatabase.LoadTreeNode)App.Db.TreeView.SelectedNode;
+        }
+
+        public static ControlDatabase.TargetTreeNode NewTarget(ControlDatabase.LoadTreeNode load)
+        {
+            Select(load);
+            New();
+            return (ControlDatabase.TargetTreeNode)App.Db.TreeView.SelectedNode;
+        }
+
+        public static void RightClick(TreeNode node)
+        {
+            node.EnsureVisible();
+            Rectangle b = node.Bounds;
+            Ui.Call(App.Db, "TreeView_MouseUp", App.Db.TreeView, new MouseEventArgs(MouseButtons.Right, 1, b.X + 2, b.Y + b.Height / 2, 0));
+        }
+
+        /// <summary>Drops a dragged node onto another, as the tree's drag and drop hands it on.</summary>
+        public static void Drag(TreeNode node, TreeNode onto)
+        {
+            onto.EnsureVisible();
+            Rectangle b = onto.Bounds;
+            Point p = App.Db.TreeView.PointToScreen(new Point(b.X + 2, b.Y + b.Height / 2));
+            DragEventArgs e = new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move);
+            Ui.Call(App.Db, "TreeView_DragDrop", App.Db.TreeView, e);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace PointBlank.Tests
         static readonly HashSet<Form> handled = new HashSet<Form>();
         static Exception handlerError;
 
-        public static void Run(Action action, int seconds = 120)
+        public static void Run(Action action, int seconds = 60)
         {
             if (marshal == null)
             {
@@ -60,13 +60,17 @@ namespace PointBlank.Tests
             if (!done.WaitOne(seconds * 1000))
             {
                 // A dialog nobody answered: close every modal form so the UI thread comes back.
+                string open = "";
                 marshal.BeginInvoke((MethodInvoker)delegate
                 {
                     foreach (Form f in new List<Form>(OpenForms()))
+                    {
+                        open += " [" + f.GetType().Name + ": " + f.Text + "]";
                         if (f.Modal) f.Close();
+                    }
                 });
                 done.WaitOne(10000);
-                throw new TimeoutException("The UI did not finish; a dialog was left open");
+                throw new TimeoutException("The UI did not finish; open forms:" + open);
             }
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -95,7 +99,7 @@ namespace PointBlank.Tests
                     marshal.BeginInvoke((MethodInvoker)delegate
                     {
                         try { act(f); }
-                        catch (Exception e) { handlerError = handlerError ?? e; f.Close(); }
+                        catch (Exception e) { handlerError = handlerError ?? e; if (f.Modal) f.Close(); }
                     });
                     return;
                 }
@@ -105,18 +109,24 @@ namespace PointBlank.Tests
         /// <summary>Answers the next form of type T that opens.</summary>
         public static void When<T>(Action<T> act) where T : Form
         {
-            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+            When(f => f is T, f => act((T)f));
+        }
+
+        /// <summary>Answers the next form that match accepts.</summary>
+        public static void When(Func<Form, bool> match, Action<Form> act)
+        {
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
         }
 
         /// <summary>Answers the next message box with the named button and hands its text to seen.</summary>
         public static void WhenMessage(string button, Action<string> seen = null)
         {
-            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
+            When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 if (seen != null)
                     seen((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                 Press(f, button);
-            }));
+            });
         }
 
         /// <summary>Clicks the button of a form, found by its text, once it is enabled.</summary>
