@@ -1390,10 +1390,10 @@ namespace PointBlank
                             angle = 90;
                         }
 
-                        // Computes mMaxRange + 1 samples at a step of 1, so TrajectoryData has one
-                        // entry per whole range unit from 0 to mMaxRange inclusive. The getters
-                        // index it directly by rounded distance.
-                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, wndvel, temp, alt, angle, (int)Math.Ceiling(GetCorrectedDistance(mMaxRange)) + 1, 1);
+                        // Computes samples at a step of 1, one entry per yard from 0 to mMaxRange in
+                        // the units shown. The getters index it by the rounded distance in yards,
+                        // which in metric can be one more than the whole yards of mMaxRange metres.
+                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, wndvel, temp, alt, angle, (int)GetCorrectedDistance(mMaxRange) + 2, 1);
                         BalliVars[i].mIsValid = true;
 
                         // Shows the export button only when the table tab is open and the selected

@@ -250,6 +250,8 @@ namespace PointBlank.Tests
                 Ui.WhenMessage("OK");
                 Ui.When(f => f.GetType().Name == "DialogForm", f =>
                 {
+                    // The dialog lists the folders in the background first.
+                    Ui.Wait(1500);
                     ((FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).SelectedPath = dir;
                     Ui.Press(f, "OK");
                 });

@@ -25,7 +25,7 @@ namespace PointBlank.Tests
         static readonly HashSet<Form> handled = new HashSet<Form>();
         static Exception handlerError;
 
-        public static void Run(Action action, int seconds = 60)
+        public static void Run(Action action, int seconds = 40)
         {
             if (marshal == null)
             {
@@ -54,7 +54,7 @@ namespace PointBlank.Tests
                 handlers.Clear();
                 handlerError = null;
                 try { action(); } catch (Exception e) { error = e; }
-                error = error ?? handlerError;
+                error = handlerError ?? error;
                 done.Set();
             });
             if (!done.WaitOne(seconds * 1000))
