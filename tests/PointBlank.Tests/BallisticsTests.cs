@@ -179,6 +179,7 @@ namespace PointBlank.Tests
                 ComputeTwoCharts();
                 Button compute = Ui.Field<Button>(Balli, "btnRecompute");
                 Assert.True(compute.Enabled);
+                Assert.Equal("Velocity: Fps", Ui.Field<Label>(Ui.Field<ControlUnitEditBox>(Balli, "controlVelocity"), "label").Text);
                 Type("controlVelocity", "300");
                 Assert.False(compute.Enabled);
                 Type("controlVelocity", "2800");
