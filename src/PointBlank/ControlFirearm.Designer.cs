@@ -349,7 +349,7 @@ namespace PointBlank
 			this.label17.Name = "label17";
 			this.label17.Size = new System.Drawing.Size(100, 16);
 			this.label17.TabIndex = 116;
-			this.label17.Text = "Scope Purchase Date";
+			this.label17.Text = "Scope Date";
 			// 
 			// edScopeDate
 			// 
