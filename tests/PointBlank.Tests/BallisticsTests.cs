@@ -17,8 +17,8 @@ namespace PointBlank.Tests
             get { return App.Db.mControlBallistics; }
         }
 
-        /// <summary>Shows the calculator, copying the selected node into the chart picked (or none).</summary>
-        static void ShowBallistics(int chart)
+        /// <summary>Answers the next chart question: copy into the chart picked, or Cancel for -1.</summary>
+        static void WhenChartAsked(int chart)
         {
             Ui.When<BalliVarIndexSelect>(f =>
             {
@@ -30,6 +30,12 @@ namespace PointBlank.Tests
                 Ui.Find<ListBox>(f, l => true).SelectedIndex = chart;
                 Ui.Press(f, "Copy");
             });
+        }
+
+        /// <summary>Shows the calculator, copying the selected node into the chart picked (or none).</summary>
+        static void ShowBallistics(int chart)
+        {
+            WhenChartAsked(chart);
             Ui.Click(App.Shared, "menuItem5");
         }
 
@@ -99,7 +105,7 @@ namespace PointBlank.Tests
                 Assert.Equal(1.75, chart.mScope);
                 Assert.Equal(Balli.GetDefAngle(), chart.mAngle);
 
-                Ui.When<BalliVarIndexSelect>(f => { Ui.Find<ListBox>(f, l => true).SelectedIndex = 2; Ui.Press(f, "Copy"); });
+                WhenChartAsked(2);
                 Tree.Select(targ);
                 Assert.Equal("Session A", chart.mName);
                 Assert.Equal(2750, chart.mVel);
@@ -107,12 +113,12 @@ namespace PointBlank.Tests
                 Assert.Equal(200, chart.mDist);
 
                 // Copying the load again leaves the earlier target out.
-                Ui.When<BalliVarIndexSelect>(f => { Ui.Find<ListBox>(f, l => true).SelectedIndex = 2; Ui.Press(f, "Copy"); });
+                WhenChartAsked(2);
                 Tree.Select(load);
                 Assert.Equal("Load A", chart.mName);
                 Assert.Equal(2800, chart.mVel);
 
-                Ui.When<BalliVarIndexSelect>(f => Ui.Press(f, "Cancel"));
+                WhenChartAsked(-1);
                 Tree.Select(targ);
                 Assert.Equal("Load A", chart.mName);
             });
