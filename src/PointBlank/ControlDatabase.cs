@@ -273,6 +273,9 @@ namespace PointBlank
                     mControlBallistics.SwitchTreeNode(TreeView);
                     break;
             }
+
+            // Mono does not re-anchor the hidden Delete button, so it is put beside New again.
+            btnDeleteItem.Top = btnNewItem.Top;
         }
         #endregion //subclassed TreeView Events
 
@@ -336,6 +339,8 @@ namespace PointBlank
             }
             else if (TreeView.SelectedNode as TargetTreeNode != null)
             {
+                // The comparison reads the nodes, so pending edits are saved first.
+                FlushChanges();
                 TargComparison comp = new TargComparison();
                 comp.SetTreeView(this.TreeView);
                 comp.ShowDialog();

@@ -364,7 +364,7 @@ namespace PointBlank
 			// 
 			this.mCustomScopeHeight.Location = new System.Drawing.Point(112, 196);
 			this.mCustomScopeHeight.Name = "mCustomScopeHeight";
-			this.mCustomScopeHeight.Size = new System.Drawing.Size(120, 40);
+			this.mCustomScopeHeight.Size = new System.Drawing.Size(120, 42);
 			this.mCustomScopeHeight.TabIndex = 18;
 			// 
 			// labelComments

@@ -19,6 +19,7 @@ namespace PointBlank
 
 			mCustomScopeHeight.Setup( ControlUnitEditBox.CONTROL_TYPES.TYPE_INCH_CM, "Scope Height");
 			mCustomScopeHeight.SetToolTipString( "Sight Height above bore" );
+			mCustomScopeHeight.SetIsReadOnly( false );
 		}
 
 		/// <summary>

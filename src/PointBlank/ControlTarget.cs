@@ -411,15 +411,15 @@ namespace PointBlank
 
             // grpRadius holds a diameter (see CalcAvGroupSize), so half of it is subtracted to
             // centre the circle on the group centre.
-            g.DrawEllipse(rPen2, X + Left + xcenter * scalex - (float)((grpRadius*100 * xscale) * scalex)/2, Y + Top + ycenter * scaley - (float) ((grpRadius * 100 * xscale) * scaley) / 2, (float)((grpRadius * 100 * xscale) * scalex), (float)((grpRadius * 100 * xscale) * scaley));
+            g.DrawEllipse(rPen2, X + Left + xcenter * scalex - (float)((grpRadius*100 * xscale) * scalex)/2, Y + Top + ycenter * scaley - (float) ((grpRadius * 100 * yscale) * scaley) / 2, (float)((grpRadius * 100 * xscale) * scalex), (float)((grpRadius * 100 * yscale) * scaley));
 
             X = (float)((grpMinX * 100) * (xscale)) * scalex;
-            Y = -(float)((grpMinY * 100) * (xscale)) * scaley;
+            Y = -(float)((grpMinY * 100) * (yscale)) * scaley;
 
             // grp box
             g.DrawRectangle(grePen, X + Left + xcenter * scalex, Y + Top + ycenter * scaley - (float) (((grpMaxY-grpMinY) * 100 * yscale) * scaley), 
                                     (float)(((grpMaxX - grpMinX) * 100 * xscale) * scalex), 
-                                    (float)(((grpMaxY - grpMinY) * 100 * xscale) * scaley));
+                                    (float)(((grpMaxY - grpMinY) * 100 * yscale) * scaley));
 
             // grp line
             if (grpIdx1 > -1 && grpIdx2 > -1)
@@ -428,10 +428,10 @@ namespace PointBlank
                 SHOT shot2 = (SHOT)node.mShotString[grpIdx2];
                 
                 X = (float)((shot1.mX * 100) * (xscale)) * scalex;
-                Y = -(float)((shot1.mY * 100) * (xscale)) * scaley;
+                Y = -(float)((shot1.mY * 100) * (yscale)) * scaley;
 
                 float X2 = (float)((shot2.mX * 100) * (xscale)) * scalex;
-                float Y2 = -(float)((shot2.mY * 100) * (xscale)) * scaley;
+                float Y2 = -(float)((shot2.mY * 100) * (yscale)) * scaley;
 
                 g.DrawLine(bluePen, X + Left + xcenter * scalex,
                                     Y + Top + ycenter * scaley,
@@ -480,7 +480,7 @@ namespace PointBlank
                 float ssiz = 8;
 
                 X = (float)((grpCenterX * 100) * (xscale)) * scalex;
-                Y = -(float)((grpCenterY * 100) * (xscale)) * scaley;
+                Y = -(float)((grpCenterY * 100) * (yscale)) * scaley;
 
                 g.FillEllipse(brw, X + Left + xcenter*scalex - ssiz / 2, Y + Top + ycenter*scaley - ssiz / 2, ssiz, ssiz);
             }
@@ -549,7 +549,7 @@ namespace PointBlank
                 // 175 px above becomes 1.75.
                 AddShot(vel, 
                     (X / (100 * xscale)),
-                    (Y / (100 * xscale)));
+                    (Y / (100 * yscale)));
 
                 ReorderListView();
                 imagepanel.Invalidate();
@@ -706,6 +706,7 @@ namespace PointBlank
             grpMaxY = -99999;
 
             // With no shots, the centre and radius stay 0 and min/max keep their sentinels.
+            mGroup.SetDataField(String.Format("{0:0.0000}", avVel));
             if (nodeRef.mShotString.Count == 0) return;
 
             int N = 0;
@@ -773,6 +774,7 @@ namespace PointBlank
             grpIdx1 = -1;
             grpIdx2 = -1;
 
+            mWidest.SetDataField(String.Format("{0:0.0000}", max));
             if (nodeRef.mShotString.Count == 0) return;
 
             // Every ordered pair is tried. Because the test is strictly greater, the first pair

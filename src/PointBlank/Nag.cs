@@ -78,7 +78,7 @@ namespace PointBlank
 			// Nag
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(360, 168);
+			this.ClientSize = new System.Drawing.Size(360, 184);
 			this.ControlBox = false;
 			this.Controls.Add(this.btnContinue);
 			this.Controls.Add(this.mText);

@@ -269,11 +269,17 @@ namespace PointBlank
 			if (listTargets.SelectedIndex < 0)
 				return;
 
+			// A scale that is empty, not a number or not positive keeps the dialog open.
+			float scaleX = (float)Units.SafeStr2Double(edScaleX.Text, true);
+			float scaleY = (float)Units.SafeStr2Double(edScaleY.Text, true);
+			if (scaleX <= 0 || scaleY <= 0)
+				return;
+
 			mChosen = (ControlTarget.CTargetInfo)mTarget.mTargetInfo[listTargets.SelectedIndex];
 			mChosen.CenterX = (float)Units.SafeStr2Double(edCenterX.Text, true);
 			mChosen.CenterY = (float)Units.SafeStr2Double(edCenterY.Text, true);
-			mChosen.ScaleX = (float)Units.SafeStr2Double(edScaleX.Text, true);
-			mChosen.ScaleY = (float)Units.SafeStr2Double(edScaleY.Text, true);
+			mChosen.ScaleX = scaleX;
+			mChosen.ScaleY = scaleY;
 
 			cancelled = false;
 			Close();

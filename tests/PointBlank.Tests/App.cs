@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Xunit;
 
 namespace PointBlank.Tests
 {
@@ -44,6 +45,7 @@ namespace PointBlank.Tests
                 Button b = Ui.Find<Button>(n, c => c.Text.StartsWith("Continue"));
                 while (!b.Enabled)
                     Ui.Wait(100);
+                Assert.True(n.ClientRectangle.Contains(b.Bounds), "Continue is cut off");
                 Nagged = true;
                 b.PerformClick();
             });
@@ -133,6 +135,10 @@ namespace PointBlank.Tests
 
         public static void Delete(string answer)
         {
+            // Where a user can click it: beside New, inside the panel below the tree.
+            Button delete = Ui.Field<Button>(App.Db, "btnDeleteItem");
+            Assert.Equal(Ui.Field<Button>(App.Db, "btnNewItem").Top, delete.Top);
+            Assert.True(delete.Parent.ClientRectangle.Contains(delete.Bounds), "Delete lies outside its panel");
             Ui.WhenMessage(answer);
             Ui.Click(App.Db, "btnDeleteItem");
         }

@@ -87,7 +87,9 @@ namespace PointBlank.Tests
                 Tree.Reset();
                 ControlDatabase.FirearmTreeNode gun = Tree.NewFirearm("308 Winchester");
                 ControlUnitEditBox height = Ui.Field<ControlUnitEditBox>(Db.mControlFirearm, "mCustomScopeHeight");
-                Ui.Field<TextBox>(height, "textBox").Text = "1.5";
+                TextBox box = Ui.Field<TextBox>(height, "textBox");
+                Assert.True(height.ClientRectangle.Contains(box.Bounds), "the box is cut off");
+                Ui.Type(box, "1.5");
                 Ui.Click(App.Shared, "menu_Metric");
                 try
                 {

@@ -25,8 +25,8 @@ namespace PointBlank.Tests
             get { return Ui.Field<ListView>(Editor, "mShotsTable"); }
         }
 
-        /// <summary>A right-click in the middle of the target image, answering the velocity asked.</summary>
-        static void RightClickImage(string velocity)
+        /// <summary>A right-click on the target image (in the middle unless a spot is given), answering the velocity asked.</summary>
+        static void RightClickImage(string velocity, double fx = 0.5, double fy = 0.5)
         {
             Ui.When<TargetShotVelocity>(d =>
             {
@@ -34,7 +34,7 @@ namespace PointBlank.Tests
                 Ui.Press(d, velocity == null ? "Cancel" : "Ok");
             });
             Panel image = Editor.imagepanel;
-            Ui.Call(Editor, "imagepanel_MouseClick", image, new MouseEventArgs(MouseButtons.Right, 1, image.Width / 2, image.Height / 2, 0));
+            Ui.Call(Editor, "imagepanel_MouseClick", image, new MouseEventArgs(MouseButtons.Right, 1, (int)(image.Width * fx), (int)(image.Height * fy), 0));
         }
 
         static ControlDatabase.TargetTreeNode Session(ControlDatabase.LoadTreeNode load, string name, params double[] shots)
@@ -118,6 +118,13 @@ namespace PointBlank.Tests
                 // Equal velocities give a deviation of a tiny fraction, shown as 0 without a parse error.
                 Tree.Select(Session(load, "Flat", 0, 0, 3000.3, 0.1, 0, 3000.3, 0, 0.1, 3000.3));
                 Assert.Equal(0, Editor.mStdDev.GetValue(), 3);
+
+                // A new session without shots shows and keeps no group of the one before.
+                ControlDatabase.TargetTreeNode empty = Tree.NewTarget(load);
+                Assert.Equal(0, Editor.mGroup.GetValue());
+                Assert.Equal(0, Editor.mWidest.GetValue());
+                Tree.Select(load);
+                Assert.Equal(0, empty.mGroupSize);
             });
         }
 
@@ -127,30 +134,49 @@ namespace PointBlank.Tests
             Ui.Run(() =>
             {
                 ControlDatabase.TargetTreeNode targ = Tree.NewTarget(NewLoad());
+                bool keptOpen = false;
                 Ui.When<TargetChooser>(c =>
                 {
                     Ui.Field<ListBox>(c, "listTargets").SelectedItem = "target3.bmp";
                     Ui.Field<TextBox>(c, "edCenterX").Text = "310";
                     Ui.Field<TextBox>(c, "edCenterY").Text = "290";
                     Ui.Field<TextBox>(c, "edScaleX").Text = "2";
-                    Ui.Field<TextBox>(c, "edScaleY").Text = "2";
+                    Ui.Field<TextBox>(c, "edScaleY").Text = "0";
+                    Ui.Press(c, "Ok");
+                    keptOpen = c.Visible;
+                    Ui.Field<TextBox>(c, "edScaleY").Text = "1";
                     Ui.Press(c, "Ok");
                 });
                 Ui.Click(Editor, "button1");
+                Assert.True(keptOpen, "a scale of 0 was taken");
                 Assert.Equal("target3.bmp", targ.mTargetName);
                 ControlTarget.CTargetInfo info = (ControlTarget.CTargetInfo)Editor.mTargetInfo[2];
                 Assert.Equal(310f, info.CenterX);
 
-                // A shot in the middle of the image now lies off the moved centre, at the new scale.
+                // A shot in the middle of the image now lies off the moved centre, at the new scales.
                 RightClickImage("2800");
                 ControlTarget.SHOT shot = (ControlTarget.SHOT)targ.mShotString[0];
                 Assert.Equal(-0.05, shot.mX, 2);
+                Assert.Equal(-0.1, shot.mY, 2);
+
+                // The group box and its centre are drawn where the shots are, in bitmap pixels.
+                RightClickImage("2810", 0.75, 0.25);
+                ControlTarget.SHOT other = (ControlTarget.SHOT)targ.mShotString[1];
+                float x = 310 + (float)(shot.mX + other.mX) * 100, yCentre = 290 - (float)(shot.mY + other.mY) * 50;
+                float yBottom = 290 - (float)Math.Min(shot.mY, other.mY) * 100;
+                using (Bitmap bmp = new Bitmap(Editor.GetBGImageWidth(), Editor.GetBGImageHeight()))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                        Editor.DrawTarget(g, targ, 0, 0, bmp.Width, bmp.Height);
+                    Assert.Equal(Color.Green.ToArgb(), bmp.GetPixel((int)x, (int)Math.Round(yBottom)).ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel((int)x, (int)Math.Round(yCentre)).ToArgb());
+                }
 
                 Ui.Click(App.Shared, "menuItem9");
                 CPointBlank again = App.Start();
                 ControlTarget.CTargetInfo read = (ControlTarget.CTargetInfo)again.mControlDatabase.mControlTarget.mTargetInfo[2];
                 Assert.Equal(310f, read.CenterX);
-                Assert.Equal(2f, read.ScaleY);
+                Assert.Equal(1f, read.ScaleY);
                 TreeNode gun = again.mControlDatabase.TreeView.Nodes[0].Nodes[0].Nodes[0];
                 Assert.Equal("target3.bmp", ((ControlDatabase.TargetTreeNode)gun.Nodes[0].Nodes[0]).mTargetName);
                 again.Close();
@@ -217,11 +243,13 @@ namespace PointBlank.Tests
                 ControlDatabase.TargetTreeNode targ = Session(load, "Day 1", 0, 0, 2800);
                 Session(load, "Day 2", 1, 1, 2810);
                 Tree.Select(targ);
+                Editor.mEdName.Text = "Day 1b";
                 Color centre = Color.Empty;
                 Ui.When<TargComparison>(c =>
                 {
                     ListView list = Ui.Field<ListView>(c, "mListView");
                     Assert.Equal(2, list.Items.Count);
+                    Assert.Equal("Day 1b", list.Items[0].SubItems[3].Text);
                     Assert.Equal("Day 2", list.Items[1].SubItems[3].Text);
                     Ui.Press(c, "Select All");
                     using (Bitmap bmp = new Bitmap(200, 200))

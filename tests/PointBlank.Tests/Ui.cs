@@ -157,6 +157,14 @@ namespace PointBlank.Tests
             Wait(300);
         }
 
+        /// <summary>Clicks a control and types into it through the X server, as a user would.</summary>
+        public static void Type(Control control, string text)
+        {
+            System.Drawing.Point at = control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
+            Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1 sleep 0.3 type " + text).WaitForExit();
+            Wait(300);
+        }
+
         /// <summary>Pumps messages for the given time, so timers, paints and posted calls run.</summary>
         public static void Wait(int ms)
         {
