@@ -34,6 +34,9 @@ public class PrintClass
 		public void eventPrintPreview(Object sender, EventArgs e)
 		{
 			// print preview dialog open
+			// Mono's preview keeps using the controller it finds on the document, so each
+			// preview starts from a fresh one to collect its own pages.
+			printDoc.PrintController = new StandardPrintController();
 			PrintPreviewDialog ppd = new PrintPreviewDialog();
 			ppd.Document = printDoc;
 			ppd.ClientSize = new Size(600,480);

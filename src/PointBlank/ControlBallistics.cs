@@ -1390,10 +1390,11 @@ namespace PointBlank
                             angle = 90;
                         }
 
-                        // Computes samples at a step of 1, one entry per yard from 0 to mMaxRange in
-                        // the units shown. The getters index it by the rounded distance in yards,
-                        // which in metric can be one more than the whole yards of mMaxRange metres.
-                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, wndvel, temp, alt, angle, (int)GetCorrectedDistance(mMaxRange) + 2, 1);
+                        // Computes samples at a step of 1, one entry per yard from 0 to mMaxRange
+                        // metres, the longer of the two units, so a later switch of units still
+                        // finds every row. The getters index it by the rounded distance in yards,
+                        // which can be one more than the whole yards of mMaxRange metres.
+                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, wndvel, temp, alt, angle, (int)Units.ConvertM_Yds(mMaxRange) + 2, 1);
                         BalliVars[i].mIsValid = true;
 
                         // Shows the export button only when the table tab is open and the selected
@@ -2381,12 +2382,9 @@ namespace PointBlank
                 dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0.00}", GetAngledElevation(i, tabCharts.SelectedIndex)));
                 dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0.00}", GetVelocity(i, tabCharts.SelectedIndex)));
                 dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0}", GetEnergy(i, tabCharts.SelectedIndex)));
-                // Time of flight and 10 mph deflection are read by raw index i, not through
-                // GetCorrectedDistance. In metric mode these two columns use the yard sample whose
-                // number equals the meter distance.
-                dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0.000}", BalliVars[tabCharts.SelectedIndex].TrajectoryData[i].TimeofFlight));
+                dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0.000}", BalliVars[tabCharts.SelectedIndex].TrajectoryData[(int)Math.Round(GetCorrectedDistance(i))].TimeofFlight));
                 dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0.00}", GetDrop(i, tabCharts.SelectedIndex)));
-                dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0.00}", BalliVars[tabCharts.SelectedIndex].TrajectoryData[i].Deflection_10mphwind));
+                dataList.Items[lvItemIdx].SubItems.Add(string.Format("{0:0.00}", GetWindDeflect(i, tabCharts.SelectedIndex)));
                 lvItemIdx++;
             }
             this.dataList.ResumeLayout();
@@ -2536,14 +2534,13 @@ namespace PointBlank
                         line = string.Format("{0:0},", GetEnergy(i, tabCharts.SelectedIndex));
                         sw.Write(line);
 
-                        // Raw index as in the table, so CSV and table agree in both unit systems.
-                        line = string.Format("{0:0.000},", BalliVars[tabCharts.SelectedIndex].TrajectoryData[i].TimeofFlight);
+                        line = string.Format("{0:0.000},", BalliVars[tabCharts.SelectedIndex].TrajectoryData[(int)Math.Round(GetCorrectedDistance(i))].TimeofFlight);
                         sw.Write(line);
 
                         line = string.Format("{0:0.00},", GetDrop(i, tabCharts.SelectedIndex));
                         sw.Write(line);
 
-                        line = string.Format("{0:0.00}", BalliVars[tabCharts.SelectedIndex].TrajectoryData[i].Deflection_10mphwind);
+                        line = string.Format("{0:0.00}", GetWindDeflect(i, tabCharts.SelectedIndex));
                         sw.WriteLine(line);
 
                         lvItemIdx++;

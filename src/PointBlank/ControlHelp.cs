@@ -23,7 +23,7 @@ namespace PointBlank
 				"The New and Delete buttons below the tree change with the selected item: select the Database root or a caliber to add a firearm, a firearm to add a load, and a load to add a target session. A selected target offers Compare, to view several sessions together." + nl + nl +
 				"Right-click a firearm, load or target to duplicate it; right-click a load to import pasted target data. Loads can be dragged onto another firearm, and targets onto another load." + nl + nl +
 				"On a target, right-click the image to add a shot at that spot; select a shot in the list to edit or delete it, and untick it to leave it out of the statistics." + nl + nl +
-				"The Ballistics menu opens the ballistics calculator. Selecting a firearm, load or target in the tree while it is shown copies that item into one of ten charts. Enter or check the values and press Compute for the trajectory table, graphs, point blank ranges and sight adjustment table. Load Database returns to this view.";
+				"The Ballistics menu opens the ballistics calculator, which covers the tree. To copy a firearm, load or target into one of its ten charts, choose Load Database, select the item in the tree, then choose Ballistics and pick the chart. Enter or check the values and press Compute for the trajectory table, graphs, point blank ranges and sight adjustment table. Load Database returns to this view.";
 		}
 
 		protected override void Dispose( bool disposing )

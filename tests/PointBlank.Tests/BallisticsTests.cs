@@ -202,15 +202,17 @@ namespace PointBlank.Tests
             Ui.Run(() =>
             {
                 CPointBlank pb = App.Shared;
+                // Computed in yards, then shown in metres.
                 ComputeTwoCharts();
                 Ui.Click(pb, "menu_Metric");
                 try
                 {
-                    Ui.Click(Balli, "btnRecompute");
                     Assert.Equal("M/s", Balli.dataList.Items[0].SubItems[3].Text);
                     Assert.Equal(1 + 1000 / 25, Balli.dataList.Items.Count);
                     Assert.InRange(Units.SafeStr2Double(Cell(Balli.dataList, "1000", 3), false), 300, 500);
                     Assert.InRange(Units.SafeStr2Double(Cell(Balli.dataList, "1000", 1), false), -1300, -1000);
+                    Assert.Equal("0.396", Cell(Balli.dataList, "300", 5));
+                    Assert.Equal("19.77", Cell(Balli.dataList, "300", 7));
                 }
                 finally
                 {
@@ -235,12 +237,23 @@ namespace PointBlank.Tests
                 });
                 Button export = Ui.Field<Button>(Balli, "btnExportTable");
                 Assert.True(export.Visible);
-                export.PerformClick();
+                // Exported in metres, like the table.
+                Ui.Click(App.Shared, "menu_Metric");
+                try
+                {
+                    export.PerformClick();
+                }
+                finally
+                {
+                    Ui.Click(App.Shared, "menu_Metric");
+                }
 
                 string[] lines = File.ReadAllLines(file + ".CSV");
                 Assert.Equal("Range,Elevation,AngledElevation,Velocity,Energy,Time Of Flight,Drop,Deflect", lines[0]);
                 Assert.Equal(1 + 1000 / 25, lines.Length);
-                Assert.StartsWith("100,0.00,", lines[4]);
+                Assert.StartsWith("300,", lines[12]);
+                Assert.Contains(",0.396,", lines[12]);
+                Assert.EndsWith(",19.77", lines[12]);
 
                 Ui.Click(Balli, "btnReset");
                 ControlBallistics.BallisticsVars chart = Balli.BalliVars[0];
@@ -381,24 +394,22 @@ namespace PointBlank.Tests
             });
         }
 
-        /// <summary>Renders every page of a print job of what is shown, as the print preview would.</summary>
-        static int PrintPages(Action<object> eachPage)
+        /// <summary>
+        /// Opens the print preview of what is shown from the Print menu, hands the print data to
+        /// check, and returns the number of pages the preview holds.
+        /// </summary>
+        static int PrintPages(Action<object> check)
         {
-            object data = Ui.Field<object>(App.Db, "PrintData");
-            Ui.Call(data, "Initialize");
-            int pages = 0;
-            PrintPageEventArgs e;
-            do
+            int pages = -1;
+            Ui.When<PrintPreviewDialog>(d =>
             {
-                using (Bitmap bmp = new Bitmap(850, 1100))
-                using (Graphics g = Graphics.FromImage(bmp))
-                {
-                    e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new PageSettings());
-                    Ui.Call(App.Db, "printDoc_PrintPage", null, e);
-                    pages++;
-                    if (eachPage != null) eachPage(data);
-                }
-            } while (e.HasMorePages && pages < 20);
+                Ui.Wait(500);
+                PreviewPageInfo[] shown = Ui.Field<PreviewPageInfo[]>(d.PrintPreviewControl, "page_infos");
+                pages = shown == null ? 0 : shown.Length;
+                d.Close();
+            });
+            Ui.Click(App.Shared, "menuItem2");
+            if (check != null) check(Ui.Field<object>(App.Db, "PrintData"));
             return pages;
         }
 
@@ -422,11 +433,11 @@ namespace PointBlank.Tests
                 {
                     Balli.tabOutput.SelectedIndex = tab;
                     int columns = 0;
-                    PrintPages(data =>
+                    Assert.True(PrintPages(data =>
                     {
                         foreach (object page in Ui.Field<ArrayList>(Ui.Field<object>(data, "cPrintLV"), "pages"))
                             columns = Math.Max(columns, Ui.Field<int>(page, "endY"));
-                    });
+                    }) > 0, "blank preview of tab " + tab);
                     if (tab == 0)
                         Assert.Equal(Balli.dataList.Columns.Count, columns);
                     if (tab == 4)

@@ -214,6 +214,9 @@ namespace PointBlank.Tests
                 Ui.Click(pb, "menuItem4");
                 Assert.False(db.mControlBallistics.Visible);
                 Assert.True(Ui.Field<ControlHelp>(db, "mControlHelp").Visible);
+                // The ballistics view covers the tree, so the text gives the route that works.
+                Assert.Contains("choose Load Database, select the item in the tree, then choose Ballistics",
+                    Ui.Field<TextBox>(Ui.Field<ControlHelp>(db, "mControlHelp"), "mHelpText").Text);
                 Assert.Same(db.TreeView.Nodes[0], db.TreeView.SelectedNode);
             });
         }
