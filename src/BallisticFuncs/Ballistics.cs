@@ -134,7 +134,7 @@ namespace BallisticFuncs
 											{
 												if (velocity >= 1075.0 && velocity < 1100.0)
 												{
-													vb = 1087.0;
+													vb = 1087.5;
 													aS = 15019.2;
 													bs = -10.2383;
 													cs = 0.0199585;
@@ -431,7 +431,7 @@ namespace BallisticFuncs
 											{
 												if (vel <= 15150.3 && vel > 14894.3)
 												{
-													vb = 1087.0;
+													vb = 1087.5;
 													aS = 15019.2;
 													bs = -10.2383;
 													cs = 0.0199585;

@@ -1376,7 +1376,7 @@ namespace PointBlank
                continue;
             }
             string cstr;
-            if (i > num_Rows-1)
+            if (i == num_Rows-1)
                cstr = String.Format("{0}", (menu_Metric.Checked ? "cm" : "in"));
             else
                cstr = String.Format("{0}", count--);
@@ -2025,7 +2025,7 @@ namespace PointBlank
                      }
                      catch
                      {
-                        break;
+                        continue;
                      }
 
 
@@ -2367,6 +2367,7 @@ namespace PointBlank
       #region RMS
       private void WriteError(string str)
       {
+         MessageBox.Show(str, "File Write ERROR");
       }
 
       #endregion
@@ -2692,11 +2693,11 @@ namespace PointBlank
          }
          protected override void HashCore(byte[] buffer, int start, int length)
          {
-            hash = CalculateHash(table, hash, buffer, start, length);
+            hash = ~CalculateHash(table, hash, buffer, start, length);
          }
          protected override byte[] HashFinal()
          {
-            byte[] hashBuffer = UInt32ToBigEndianBytes(hash);
+            byte[] hashBuffer = UInt32ToBigEndianBytes(~hash);
             HashValue = hashBuffer;
             return hashBuffer;
          }

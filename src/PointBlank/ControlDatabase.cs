@@ -536,12 +536,12 @@ namespace PointBlank
         }
 
         /// <summary>
-        /// Nothing is printed from the help view, or when the ballistics view reports that it
-        /// cannot print.
+        /// Nothing is printed from the help view, unless the root shows it and the whole database
+        /// is printed, or when the ballistics view reports that it cannot print.
         /// </summary>
         public void OnPrint(Object sender, System.EventArgs e)
         {
-            if (mControlHelp.Visible)
+            if (mControlHelp.Visible && TreeView.SelectedNode != TreeView.Nodes[0])
             {
                 return;
             }
@@ -581,7 +581,7 @@ namespace PointBlank
 
             PrintData.IncrementPageNumber();
 
-            if (mControlHelp.Visible)
+            if (mControlHelp.Visible && TreeView.SelectedNode != TreeView.Nodes[0])
             {
                 return;
             }

@@ -145,9 +145,8 @@ namespace PointBlank
 				mCustomCaseWeight.SetDataField("");
 			}
 
-			// ProcessArrays adds to the combo items without clearing them, so calling SetData
-			// again for another load appends the manufacturer names and weights a second time
-			// unless the items are emptied elsewhere.
+			// ProcessArrays adds only the manufacturer names not yet listed and rebuilds the
+			// weights, so calling SetData again for another load repeats no entry.
 			ProcessArrays();
 
 			string dia = nodeFirearm.mWeaponData.mDiameter;
@@ -364,6 +363,7 @@ namespace PointBlank
 			comboPrimerMfg.ResumeLayout();
 
 			comboBulletWeight.SuspendLayout();
+			comboBulletWeight.Items.Clear();
 			// Weights are collected as Custbullet so Sort orders them numerically, not as text;
 			// duplicates are dropped ignoring case.
 			ArrayList list = new ArrayList();
@@ -441,6 +441,8 @@ namespace PointBlank
 				}
 			}
 
+			// The diameters come from the bullet list alone, so they are listed once.
+			if( this.comboBulletDiameter.Items.Count == 0 )
 			for( int x =0; x < diaarray.Count; x++ ){
 				string d = diaarray[x] as string;
 				this.comboBulletDiameter.Items.Add(d);
@@ -621,8 +623,7 @@ namespace PointBlank
 		}
 
 		/// <summary>
-		/// Ordering helper for weight strings. The difference is truncated to an int, so weights
-		/// under 1 apart compare as equal: 55.5 vs 55 gives 0.5, which becomes 0.
+		/// Ordering helper for weight strings, compared by their numeric value.
 		/// </summary>
 		public class Custbullet : IComparable
 		{
@@ -631,9 +632,7 @@ namespace PointBlank
 			public int CompareTo( object obj )
 			{
 				double other = Units.SafeStr2Double( (obj as Custbullet).data, true );
-				// Convert.ToInt32 rounds half to even, so a gap of exactly 0.5 gives 0 and 1.5
-				// gives 2.
-				return Convert.ToInt32( Units.SafeStr2Double( data, true ) - other );
+				return Units.SafeStr2Double( data, true ).CompareTo( other );
 			}
 		}
 	}

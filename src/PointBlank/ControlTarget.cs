@@ -242,8 +242,8 @@ namespace PointBlank
             edMShotX.ReadOnly = bReadOnly;
             edMousePos.ReadOnly = bReadOnly;
 
-            btnDeleteHole.Enabled = bReadOnly;
-            mColorCombo.Enabled = bReadOnly;
+            btnDeleteHole.Enabled = !bReadOnly;
+            mColorCombo.Enabled = !bReadOnly;
         }
 
         public void SetData(ControlDatabase.TargetTreeNode node)
@@ -281,6 +281,7 @@ namespace PointBlank
 
             // The image is loaded from the file path in mTargetName, so that path must exist when
             // a node is shown.
+            if (objBitmap != null) objBitmap.Dispose();
             objBitmap = new Bitmap(nodeRef.mTargetName);
 
             // reset these
@@ -306,6 +307,7 @@ namespace PointBlank
 
         public void UpdateImage(String targetName)
         {
+            if (objBitmap != null) objBitmap.Dispose();
             objBitmap = new Bitmap(targetName);
         }
 
@@ -335,6 +337,8 @@ namespace PointBlank
             mTemp.SetIsMetric(bMetric);
             mGroup.SetIsMetric(bMetric);
             mVelocity.SetIsMetric(bMetric);
+            mStdDev.SetIsMetric(bMetric);
+            mWidest.SetIsMetric(bMetric);
 
             ReorderListView();
             SetToolTips();
@@ -730,6 +734,9 @@ namespace PointBlank
                 }
             }
 
+            // With every shot unticked the centre stays 0, as with no shots.
+            if (N == 0) return;
+
             grpCenterX /= N;
             grpCenterY /= N;
 
@@ -894,6 +901,8 @@ namespace PointBlank
                 ListViewItem lvitem = mShotsTable.Items[selection] as ListViewItem;
                 String temp =  String.Format ("{0:0.00}", Units.ConvertIn_CMIfMetric(item.mX, bMetric));
                 lvitem.SubItems[1].Text = temp;
+                CalcAvGroupSize();
+                CalcWidestSpread();
                 imagepanel.Invalidate();
                 
                 return;
@@ -920,6 +929,8 @@ namespace PointBlank
                 ListViewItem lvitem = mShotsTable.Items[selection] as ListViewItem;
                 String temp = String.Format("{0:0.00}", Units.ConvertIn_CMIfMetric(item.mY, bMetric));
                 lvitem.SubItems[2].Text = temp;
+                CalcAvGroupSize();
+                CalcWidestSpread();
                 imagepanel.Invalidate();
             }
         }
@@ -984,6 +995,7 @@ namespace PointBlank
                 if (String.Compare(oldName, newName) != 0)
                 {
                     nodeRef.mTargetName = newName;
+                    if (objBitmap != null) objBitmap.Dispose();
                     objBitmap = new Bitmap(nodeRef.mTargetName);
                 }
 

@@ -133,7 +133,8 @@ private bool bUse3DecimalPlaces = false;
                 case CONTROL_TYPES.TYPE_FLOAT:
                 case CONTROL_TYPES.TYPE_STRING:
                 default:
-                    break;
+                    // No unit to convert, so the text is left as it is.
+                    return;
             }
 
             // Without this flag the rounded text would be parsed back into mValue, dropping

@@ -299,6 +299,7 @@ namespace PointBlank
                             ltn.Text = ltn.mName; // must be called after insert to force update on node text String
 
                             System.Console.WriteLine("found it");
+                            break;
                         }
                     }
 
@@ -438,7 +439,7 @@ namespace PointBlank
                 return;
             }
             FileStream fsRead = new FileStream(LoadsPath, FileMode.Open, FileAccess.Read);
-            BinaryReader binRead = new BinaryReader(fsRead);
+            BinaryReader binRead = new BinaryReader(fsRead, System.Text.Encoding.GetEncoding(1252));
 
             Int16 FileID = binRead.ReadInt16();          // Might not need this, skip it
             Int16 Version = binRead.ReadInt16();         // Might not need this, skip it
@@ -462,9 +463,8 @@ namespace PointBlank
                 lnode.mDiameter = ReadBytesIntoString(binRead, 20);
                 lnode.mBulletMfg = ReadBytesIntoString(binRead, 20);
                 lnode.mBulletType = ReadBytesIntoString(binRead, 20);
-                // Text fields are read as chars through the reader's encoding, UTF-8 by default. A
-                // non-ASCII byte can therefore make a field take a different number of bytes than
-                // its length.
+                // Text fields are read as chars through the reader's single-byte encoding, so each
+                // takes exactly its length in bytes.
                 float fl = (binRead.ReadSingle());
                 lnode.mBulletWeight = fl.ToString();
                 fl = (binRead.ReadSingle());
@@ -569,7 +569,7 @@ namespace PointBlank
         {
             firearms = new ArrayList();
             FileStream fsRead = new FileStream(GunPath, FileMode.Open, FileAccess.Read);
-            BinaryReader binRead = new BinaryReader(fsRead);
+            BinaryReader binRead = new BinaryReader(fsRead, System.Text.Encoding.GetEncoding(1252));
 
             UInt32 junk1 = binRead.ReadUInt32();  // 4 bytes
             int numGuns = binRead.ReadInt32();    // start of first gun (8 bytes)
@@ -623,6 +623,7 @@ namespace PointBlank
 
 
             }
+            binRead.Close();
         }
 
         /// <summary>

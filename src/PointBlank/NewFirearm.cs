@@ -51,10 +51,10 @@ namespace PointBlank
 		public System.Windows.Forms.TextBox mCaliber;
 		
 		/// <summary>
-		/// Only OnCancel ever sets this to true, and nothing resets it, so a reused instance stays
-		/// cancelled once Cancel has been pressed.
+		/// Stays true unless OnOK closes the dialog, so the title-bar close box also counts as a
+		/// cancel.
 		/// </summary>
-		public bool mCancelled;
+		public bool mCancelled = true;
 
 		private System.ComponentModel.Container components;
 		
@@ -665,7 +665,7 @@ namespace PointBlank
 
 		private void OnOK(object sender, System.EventArgs e) 
 		{
-			// An empty name keeps the dialog open and leaves mCancelled false, so the user must
+			// An empty name keeps the dialog open and leaves mCancelled true, so the user must
 			// either type a name or press Cancel.
 			if ( mName.Text.Length < 1 )
 			{
@@ -673,9 +673,9 @@ namespace PointBlank
 			}
 			else
 			{
-				// Closing here leaves mCancelled false, which is how callers tell a save from a
-				// cancel. Closing with the title-bar close box also leaves it false, since only
-				// OnCancel sets it.
+				// Only this close clears mCancelled, which is how callers tell a save from a
+				// cancel.
+				mCancelled = false;
 				Close();
 			}
 		}

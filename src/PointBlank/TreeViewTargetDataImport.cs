@@ -36,7 +36,15 @@ namespace PointBlank
                 // With no resolver, DTDs and external entities named in the pasted text are not
                 // fetched.
                 doc.XmlResolver = null;
-                doc.LoadXml(m_data.Text);
+                try
+                {
+                    doc.LoadXml(m_data.Text);
+                }
+                catch (XmlException)
+                {
+                    MessageBox.Show("The pasted text is not target data, import Aborted", "Import Error");
+                    return;
+                }
                 XmlNode root = doc.DocumentElement;
                 // Values come from the root's child elements. An absent element gives an empty
                 // string.

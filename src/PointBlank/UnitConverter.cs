@@ -33,21 +33,21 @@ namespace PointBlank
         double lenFoot = 0;
 
         /// <summary>
-        /// Rewrites every speed box from speedFps, including the box being typed in, so its text is
-        /// replaced by the formatted value.
+        /// Rewrites every speed box from speedFps except the box being typed in, so its text stays
+        /// as typed.
         /// </summary>
         public void UpdateSpeeds()
         {
             // Must be set before the first Text assignment; each assignment raises TextChanged
             // immediately and would otherwise call back into this method.
             updating = true;
-            txtFps.Text = speedFps.ToString();
+            if (!txtFps.Focused) txtFps.Text = speedFps.ToString();
                         
-            txtMPH.Text = Units.ConvertFPSMph(speedFps).ToString();
-            txtKNOT.Text = Units.ConvertFPSKnots(speedFps).ToString();
-            txtCMS.Text = Units.ConvertFPSCMs(speedFps).ToString();
-            txtMS.Text = Units.ConvertFPSMS(speedFps).ToString();
-            txtKPH.Text = Units.ConvertFPSKPH(speedFps).ToString();
+            if (!txtMPH.Focused) txtMPH.Text = Units.ConvertFPSMph(speedFps).ToString();
+            if (!txtKNOT.Focused) txtKNOT.Text = Units.ConvertFPSKnots(speedFps).ToString();
+            if (!txtCMS.Focused) txtCMS.Text = Units.ConvertFPSCMs(speedFps).ToString();
+            if (!txtMS.Focused) txtMS.Text = Units.ConvertFPSMS(speedFps).ToString();
+            if (!txtKPH.Focused) txtKPH.Text = Units.ConvertFPSKPH(speedFps).ToString();
 
             // Clearing here lets the next keystroke from the user be handled again.
             updating = false;
@@ -56,12 +56,12 @@ namespace PointBlank
         public void UpdateWeights()
         {
             updating = true;
-            txtLBS.Text = weightLBs.ToString();
-            txtGRNS.Text = Units.Convert_LBsGRNs(weightLBs).ToString();
-            txtOZ.Text = Units.Convert_LBSOz(weightLBs).ToString();
-            txtTONS.Text = Units.Convert_LBSTon(weightLBs).ToString();
-            txtGrams.Text = Units.Convert_LBsGrams(weightLBs).ToString();
-            txtKiloGrams.Text = Units.Convert_LBsKiloGrams(weightLBs).ToString();
+            if (!txtLBS.Focused) txtLBS.Text = weightLBs.ToString();
+            if (!txtGRNS.Focused) txtGRNS.Text = Units.Convert_LBsGRNs(weightLBs).ToString();
+            if (!txtOZ.Focused) txtOZ.Text = Units.Convert_LBSOz(weightLBs).ToString();
+            if (!txtTONS.Focused) txtTONS.Text = Units.Convert_LBSTon(weightLBs).ToString();
+            if (!txtGrams.Focused) txtGrams.Text = Units.Convert_LBsGrams(weightLBs).ToString();
+            if (!txtKiloGrams.Focused) txtKiloGrams.Text = Units.Convert_LBsKiloGrams(weightLBs).ToString();
 
             updating = false;
             this.Invalidate();
@@ -73,16 +73,16 @@ namespace PointBlank
 
             // Multipliers convert feet into each unit, e.g. lenFoot 5280 gives 63360 inches,
             // 0.9999... miles with the 0.000189394 factor, and 1609.344 meters.
-            txtIN.Text = (lenFoot * 12).ToString();
-            txtFT.Text = (lenFoot * 1).ToString();
+            if (!txtIN.Focused) txtIN.Text = (lenFoot * 12).ToString();
+            if (!txtFT.Focused) txtFT.Text = (lenFoot * 1).ToString();
             // One third is written with nine decimals, so 3 feet shows as 0.999999999 yards rather
             // than 1.
-            txtYD.Text = (lenFoot * 0.333333333).ToString();
-            txtMI.Text = (lenFoot * 0.000189394).ToString();
-            txtMM.Text = (lenFoot * 304.8).ToString();
-            txtCM.Text = (lenFoot * 30.48).ToString();
-            txtM.Text = (lenFoot * 0.3048).ToString();
-            txtKM.Text = (lenFoot * 0.0003048).ToString();
+            if (!txtYD.Focused) txtYD.Text = (lenFoot * 0.333333333).ToString();
+            if (!txtMI.Focused) txtMI.Text = (lenFoot * 0.000189394).ToString();
+            if (!txtMM.Focused) txtMM.Text = (lenFoot * 304.8).ToString();
+            if (!txtCM.Focused) txtCM.Text = (lenFoot * 30.48).ToString();
+            if (!txtM.Focused) txtM.Text = (lenFoot * 0.3048).ToString();
+            if (!txtKM.Focused) txtKM.Text = (lenFoot * 0.0003048).ToString();
 
             updating = false;
             this.Invalidate();
@@ -117,8 +117,8 @@ namespace PointBlank
             if (updating)
                 return;
             double val = Units.SafeStr2Double(txtKNOT.Text, false);
-            // About 1.688888889 feet per second in one knot; 10 knots gives about 16.89 fps.
-            this.speedFps = val * 1.688888889;
+            // About 1.68781 feet per second in one knot; 10 knots gives about 16.88 fps.
+            this.speedFps = val * 1.68781;
             UpdateSpeeds();
         }
 

@@ -67,6 +67,11 @@ namespace PointBlank
             double multiplier = 1.0;
             double value = 0.0;
             string[] split = str.Split(new char[] { dec });
+            if (split.Length > 2)
+            {
+                valid = false;
+                return 0.0;
+            }
 
             // Appending a zero fraction makes split[1] exist for whole numbers. "5." and ".5"
             // already split in two and read as 5 and 0.5.
@@ -354,7 +359,7 @@ namespace PointBlank
 
         public static double Convert_GRNsLBs(double val)
         {
-            return val * 0.00043;
+            return val / 7000.0;
         }
 
         /// <summary>

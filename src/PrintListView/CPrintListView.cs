@@ -110,7 +110,7 @@ namespace PrintListView
 						{
 							localpv = new printPageVars();
 							localpv.startX = lastrowCnt;
-							localpv.endX = rowCnt;
+							localpv.endX = rowCnt - 1;
 							localpv.startY = yStart;
 							localpv.endY = colCnt;
 							pages.Add(localpv);
@@ -124,9 +124,7 @@ namespace PrintListView
 
 					localpv = new printPageVars();
 					localpv.startX = lastrowCnt;
-					// endX is stored inclusive here but exclusive in the page break above.
-					// PrintListView adds one to endX before printing, so it can print a row twice
-					// across a page break.
+					// endX is stored inclusive, here and in the page break above.
 					localpv.endX = rowCnt - 1;
 					localpv.startY = yStart;
 					localpv.endY = colCnt;
@@ -160,9 +158,8 @@ namespace PrintListView
 			// get page to print
 			printPageVars localpv = pages[printpagenum] as printPageVars;
 
-			localpv.endX++;
 			// for each row/record
-			for (int rowCnt = localpv.startX; rowCnt < localpv.endX; rowCnt++)
+			for (int rowCnt = localpv.startX; rowCnt <= localpv.endX; rowCnt++)
 			{
 				if (rowCnt < lv.Items.Count)
 				{

@@ -104,8 +104,7 @@ namespace SlkReader
 						continue;
 
 					case 'K':
-						// A value longer than 256 characters overflows this buffer.
-						char[] tempstr = new char[256];
+						char[] tempstr = new char[localStr.Length];
 						index++;
 
 						int i = 0;
@@ -138,6 +137,10 @@ namespace SlkReader
 						continue;
 				}
 				
+					// Any other field, such as a formula, is skipped up to its ';', so letters in
+					// it are not taken for field markers.
+					while (index < localStr.Length && localStr[index] != ';')
+						index++;
 					index++;
 				}
 			}
@@ -147,7 +150,7 @@ namespace SlkReader
 		{
 			foreach (ArrayList arrLocal in MasterData)
 			{
-				if (arrLocal.Count != 0)
+				if (arrLocal.Count > 1)
 				{
 					string localStr = arrLocal[0].ToString();
 					char[] chars = localStr.ToCharArray(0, localStr.Length);
@@ -223,7 +226,7 @@ namespace SlkReader
 		{
 			foreach (ArrayList currArrLocal in MasterData)
 			{
-				if (currArrLocal.Count != 0)
+				if (currArrLocal.Count > 1)
 				{
 					string localStr = currArrLocal[0].ToString();
 					char[] chars = localStr.ToCharArray(0, localStr.Length);
@@ -251,7 +254,7 @@ namespace SlkReader
 			foreach (ArrayList currArrLocal in MasterData)
 			{
 				ij++;
-				if (currArrLocal.Count != 0)
+				if (currArrLocal.Count > 1)
 				{
 					// split of CSV Header
 					string localStr = currArrLocal[0].ToString();

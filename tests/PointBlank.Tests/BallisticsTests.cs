@@ -339,8 +339,10 @@ namespace PointBlank.Tests
                 Balli.tabOutput.SelectedIndex = 5;
                 Ui.Click(Balli, "button1");
                 UnitConverter uc = Application.OpenForms.OfType<UnitConverter>().Single();
-                Ui.Field<TextBox>(uc, "txtMPH").Text = "60";
-                Assert.Equal(88.0, Units.SafeStr2Double(Ui.Field<TextBox>(uc, "txtFps").Text, false), 2);
+                // The box typed in keeps its text while the others follow.
+                Ui.Type(Ui.Field<TextBox>(uc, "txtMPH"), "60.5");
+                Assert.Equal("60.5", Ui.Field<TextBox>(uc, "txtMPH").Text);
+                Assert.Equal(88.73, Units.SafeStr2Double(Ui.Field<TextBox>(uc, "txtFps").Text, false), 2);
                 uc.Close();
             });
         }
@@ -413,6 +415,24 @@ namespace PointBlank.Tests
             return pages;
         }
 
+        /// <summary>Prints the next page of what is selected onto a page whose printable part is height high.</summary>
+        static bool PrintPage(int height)
+        {
+            using (Bitmap bmp = new Bitmap(850, height + 200))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, height), new Rectangle(0, 0, 850, height + 200), new PageSettings());
+                Ui.Call(App.Db, "printDoc_PrintPage", null, e);
+                return e.HasMorePages;
+            }
+        }
+
+        /// <summary>The queued object whose text is str, from the print data of the page just printed.</summary>
+        static object Printed(string str)
+        {
+            return Ui.Field<ArrayList>(Ui.Field<object>(App.Db, "PrintData"), "PrintedObjects").Cast<object>().First(o => Ui.Field<string>(o, "mStr") == str);
+        }
+
         [Fact]
         public void PrintPagesRenderForTreeItemsAndEveryBallisticsTab()
         {
@@ -422,11 +442,31 @@ namespace PointBlank.Tests
                 ControlDatabase.FirearmTreeNode gun = Tree.NewFirearm("308 Winchester");
                 ControlDatabase.LoadTreeNode load = Tree.NewLoad(gun);
                 ControlDatabase.TargetTreeNode targ = Tree.NewTarget(load);
-                foreach (TreeNode node in new TreeNode[] { gun, load, targ, gun.Parent })
+                foreach (TreeNode node in new TreeNode[] { gun, load, targ, gun.Parent, Tree.Root })
                 {
                     Tree.Select(node);
-                    Assert.Equal(1, PrintPages(null));
+                    Assert.True(PrintPages(null) > 0, "no preview of " + node.Text);
                 }
+
+                // The whole database: the session is printed below its load. A target taller
+                // than the page is printed on a page of its own, and the shot list starts a new
+                // column after every sixth shot, ticked or not.
+                for (int i = 0; i < 7; i++)
+                {
+                    ControlTarget.SHOT shot = new ControlTarget.SHOT();
+                    shot.mVelocity = 2800 + i;
+                    shot.mActive = i != 5;
+                    targ.mShotString.Add(shot);
+                }
+                Tree.Select(Tree.Root);
+                Ui.Call(Ui.Field<object>(App.Db, "PrintData"), "Initialize");
+                Assert.True(PrintPage(500));
+                Assert.True(Ui.Field<int>(Printed("Session Name: "), "mLinenumber") > Ui.Field<int>(Printed("Bullet Type:"), "mLinenumber"));
+                Assert.NotEqual(Ui.Field<float>(Printed("0) "), "mXpos"), Ui.Field<float>(Printed("6) "), "mXpos"));
+                int pages = 1;
+                while (PrintPage(500) && pages < 10)
+                    pages++;
+                Assert.True(pages < 10, "the target is put off to the next page for ever");
 
                 ComputeTwoCharts();
                 for (int tab = 0; tab < Balli.tabOutput.TabCount; tab++)
@@ -439,7 +479,15 @@ namespace PointBlank.Tests
                             columns = Math.Max(columns, Ui.Field<int>(page, "endY"));
                     }) > 0, "blank preview of tab " + tab);
                     if (tab == 0)
+                    {
                         Assert.Equal(Balli.dataList.Columns.Count, columns);
+                        // Every row is printed once, also after the preview has printed them.
+                        int rows = 0;
+                        foreach (object page in Ui.Field<ArrayList>(Ui.Field<object>(Ui.Field<object>(App.Db, "PrintData"), "cPrintLV"), "pages"))
+                            if (Ui.Field<int>(page, "startY") == 0)
+                                rows += Ui.Field<int>(page, "endX") - Ui.Field<int>(page, "startX") + 1;
+                        Assert.Equal(Balli.dataList.Items.Count, rows);
+                    }
                     if (tab == 4)
                         Assert.Equal(Balli.MOAlist.Columns.Count, columns);
                 }

@@ -186,6 +186,14 @@ namespace PointBlank.Tests
                 Assert.Equal(2, gun.Nodes.Count);
                 Assert.Equal("Hunting Copy", ((ControlDatabase.LoadTreeNode)gun.Nodes[1]).mName);
 
+                // Opening another load lists each diameter and weight once.
+                ComboBox diameter = Ui.Field<ComboBox>(editor, "comboBulletDiameter");
+                int diameters = diameter.Items.Count, weights = weight.Items.Count;
+                Tree.Select(gun.Nodes[1]);
+                Tree.Select(load);
+                Assert.Equal(diameters, diameter.Items.Count);
+                Assert.Equal(weights, weight.Items.Count);
+
                 Tree.Drag(load, other);
                 Assert.Same(other, load.Parent);
                 Assert.Equal(1, gun.Nodes.Count);
@@ -245,6 +253,9 @@ namespace PointBlank.Tests
             Ui.Run(() =>
             {
                 Tree.Reset();
+                Tree.NewFirearm("308 Winchester");
+                Tree.Select(Tree.Root);
+                Tree.NewFirearm("308 Winchester");
                 string dir = Path.Combine(Path.GetTempPath(), "pbold-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
                 WriteOldFiles(dir);
@@ -269,19 +280,21 @@ namespace PointBlank.Tests
                 Ui.WhenMessage("Yes");
                 Ui.When<ChooseRifle>(r =>
                 {
-                    r.tView.SelectedNode = r.tView.Nodes[0].Nodes[0];
+                    r.tView.SelectedNode = r.tView.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Firearm");
                     Ui.Press(r, "Ok");
                 });
                 Ui.Click(App.Shared, "menuItem8");
 
-                ControlDatabase.FirearmTreeNode gun = (ControlDatabase.FirearmTreeNode)Tree.Root.Nodes[0].Nodes[0];
+                // The load goes to one of the two firearms of the same name.
+                TreeNode[] guns = Tree.Root.Nodes[0].Nodes.Cast<TreeNode>().ToArray();
+                ControlDatabase.LoadTreeNode load = (ControlDatabase.LoadTreeNode)guns.Single(f => f.Text == "Firearm" && f.Nodes.Count > 0).Nodes.Cast<TreeNode>().Single();
+                ControlDatabase.FirearmTreeNode gun = (ControlDatabase.FirearmTreeNode)guns.Single(f => f.Text != "Firearm");
                 Assert.Equal("308 Winchester", gun.Parent.Text);
                 Assert.Equal("308 Winchester", gun.mWeaponData.mName);
                 Assert.Equal("700", gun.mWeaponData.mModel);
                 Assert.Equal("M3, 4x", gun.mWeaponData.mScopeModel);
                 Assert.Equal("Rifle", gun.mWeaponData.mFirearmType);
 
-                ControlDatabase.LoadTreeNode load = (ControlDatabase.LoadTreeNode)gun.Nodes[0];
                 Assert.Equal("Old Match", load.Text);
                 Assert.Equal("IMR", load.mPowderMfg);
                 Assert.Equal("CCI", load.mPrimerMfg);
@@ -293,6 +306,13 @@ namespace PointBlank.Tests
                     Assert.True(s.mActive);
                     Assert.Equal(System.Drawing.Color.White, s.mColor);
                 }
+
+                // Closing the firearm dialog with its close box is a cancel.
+                NewFirearm closed = new NewFirearm();
+                closed.SetName("gun");
+                Ui.When<NewFirearm>(f => f.Close());
+                closed.ShowDialog();
+                Assert.True(closed.WasCancelled());
             });
         }
     }

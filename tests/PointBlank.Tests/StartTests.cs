@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using Xunit;
@@ -14,7 +15,14 @@ namespace PointBlank.Tests
         {
             Ui.Run(() =>
             {
-                App.NewFolder(App.Database(true));
+                // A load lacking a field is skipped, and the next load is still read.
+                string db = App.Database(true);
+                int from = db.IndexOf("<Load0>"), to = db.IndexOf("</Load0>") + 8;
+                string first = db.Substring(from, to - from);
+                db = db.Substring(0, from) + first.Replace("<Crimp></Crimp>", "") + first.Replace("Load0>", "Load1>").Replace("Load A", "Load B") + db.Substring(to);
+                string dir = App.NewFolder(db);
+                // A user list with a formula after a value, and a row with no name, which is left out.
+                File.WriteAllText(Path.Combine(dir, "calibers_user.slk"), "ID;PWXL;N;E\nC;Y1;X1;K.458;EROUND(X3,3)\nC;X2;K\"458 Win Mag\"\nC;Y2;X1;K.510\nE\n");
                 string splash = null;
                 Ui.When<CLoading>(l => splash = Ui.Find<Label>(l, c => c.Name == "labelStatus").Text);
                 CPointBlank pb = App.Start();
@@ -23,7 +31,7 @@ namespace PointBlank.Tests
                 Assert.True(App.Nagged);
                 Assert.EndsWith(" - Unregistered", pb.Text);
                 ControlLoad load = pb.mControlDatabase.mControlLoad;
-                Assert.Equal(6, load.mCalibers.Count);
+                Assert.Equal(7, load.mCalibers.Count);
                 Assert.Equal(5, load.mPowderList.Count);
                 Assert.Equal(7, load.mBulletList.Count);
                 Assert.Equal(4, load.mCaseList.Count);
@@ -34,6 +42,7 @@ namespace PointBlank.Tests
                 ControlDatabase.FirearmTreeNode gun = (ControlDatabase.FirearmTreeNode)caliber.Nodes[0];
                 Assert.Equal("Rem 700", gun.Text);
                 Assert.Equal("VX-3", gun.mWeaponData.mScopeModel);
+                Assert.Equal("Load B", gun.Nodes.Cast<TreeNode>().Single().Text);
                 ControlDatabase.TargetTreeNode targ = (ControlDatabase.TargetTreeNode)gun.Nodes[0].Nodes[0];
                 Assert.Equal("Session A", targ.Text);
                 Assert.Equal(2800, targ.mAvVel);
@@ -194,7 +203,14 @@ namespace PointBlank.Tests
                 Assert.Equal("Rem 700", gun.Text);
                 Assert.Equal("Session A", gun.Nodes[0].Nodes[0].Text);
                 Assert.Equal(2, ((ControlDatabase.TargetTreeNode)gun.Nodes[0].Nodes[0]).mShotString.Count);
+
+                // A save that fails is reported.
+                File.Delete(file);
+                Directory.CreateDirectory(file);
+                string error = null;
+                Ui.WhenMessage("OK", t => error = t);
                 pb.Close();
+                Assert.NotNull(error);
             });
         }
 

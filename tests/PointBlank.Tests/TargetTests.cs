@@ -84,6 +84,8 @@ namespace PointBlank.Tests
 
                 RightClickImage("2800");
                 Shots.Items[0].Selected = true;
+                Editor.edMShotX.Text = "3.5";
+                Assert.Equal(3.51, Editor.mWidest.GetValue(), 2);
                 Editor.btnDeleteHole.PerformClick();
                 Assert.Single(targ.mShotString);
                 Assert.Equal(2800, ((ControlTarget.SHOT)targ.mShotString[0]).mVelocity);
@@ -114,6 +116,23 @@ namespace PointBlank.Tests
                 Assert.Equal(7.07, Editor.mStdDev.GetValue(), 2);
                 Assert.Equal(2, Editor.mGroup.GetValue(), 2);
                 Assert.Equal("1005.00", load.mVelocity);
+
+                // The spreads are shown in centimetres in metric.
+                Ui.Click(App.Shared, "menu_Metric");
+                try
+                {
+                    Assert.Equal("5.08", Editor.mWidest.GetString());
+                }
+                finally
+                {
+                    Ui.Click(App.Shared, "menu_Metric");
+                }
+
+                // With no shot ticked the group centre stays a number.
+                Shots.Items[0].Checked = false;
+                Shots.Items[1].Checked = false;
+                Ui.Wait(200);
+                Assert.Equal(0, Ui.Field<double>(Editor, "grpCenterX"));
 
                 // Equal velocities give a deviation of a tiny fraction, shown as 0 without a parse error.
                 Tree.Select(Session(load, "Flat", 0, 0, 3000.3, 0.1, 0, 3000.3, 0, 0.1, 3000.3));
@@ -218,6 +237,11 @@ namespace PointBlank.Tests
                 Ui.When<TreeViewLoadClick>(f => Ui.Press(f, "Import Mobile Data"));
                 Ui.When<TreeViewTargetDataImport>(f =>
                 {
+                    Ui.Field<TextBox>(f, "m_data").Text = "Range Day, 5 shots";
+                    Ui.WhenMessage("OK");
+                    Ui.Press(f, "Import!");
+                    Assert.True(f.Visible);
+                    Assert.Empty(load.Nodes);
                     Ui.Field<TextBox>(f, "m_data").Text = "<Target><Name>Range Day</Name><Date>2024-05-01</Date><Wind>5</Wind><Temp>70</Temp><Dist>100</Dist>" +
                         "<shot0><x>0.5</x><y>0.5</y><v>2800</v></shot0><shot2><x>-0.5</x><y>0</y><v>2820</v></shot2></Target>";
                     Ui.WhenMessage("OK");
