@@ -442,11 +442,13 @@ namespace PointBlank.Tests
                 ControlDatabase.FirearmTreeNode gun = Tree.NewFirearm("308 Winchester");
                 ControlDatabase.LoadTreeNode load = Tree.NewLoad(gun);
                 ControlDatabase.TargetTreeNode targ = Tree.NewTarget(load);
-                foreach (TreeNode node in new TreeNode[] { gun, load, targ, gun.Parent, Tree.Root })
+                foreach (TreeNode node in new TreeNode[] { gun, load, targ, gun.Parent })
                 {
                     Tree.Select(node);
-                    Assert.True(PrintPages(null) > 0, "no preview of " + node.Text);
+                    Assert.Equal(1, PrintPages(null));
                 }
+                Tree.Select(Tree.Root);
+                Assert.True(PrintPages(null) > 0, "no preview of the whole database");
 
                 // The whole database: the session is printed below its load. A target taller
                 // than the page is printed on a page of its own, and the shot list starts a new
@@ -458,7 +460,6 @@ namespace PointBlank.Tests
                     shot.mActive = i != 5;
                     targ.mShotString.Add(shot);
                 }
-                Tree.Select(Tree.Root);
                 Ui.Call(Ui.Field<object>(App.Db, "PrintData"), "Initialize");
                 Assert.True(PrintPage(500));
                 Assert.True(Ui.Field<int>(Printed("Session Name: "), "mLinenumber") > Ui.Field<int>(Printed("Bullet Type:"), "mLinenumber"));
@@ -472,20 +473,20 @@ namespace PointBlank.Tests
                 for (int tab = 0; tab < Balli.tabOutput.TabCount; tab++)
                 {
                     Balli.tabOutput.SelectedIndex = tab;
-                    int columns = 0;
+                    int columns = 0, rows = 0;
                     Assert.True(PrintPages(data =>
                     {
                         foreach (object page in Ui.Field<ArrayList>(Ui.Field<object>(data, "cPrintLV"), "pages"))
+                        {
                             columns = Math.Max(columns, Ui.Field<int>(page, "endY"));
+                            if (Ui.Field<int>(page, "startY") == 0)
+                                rows += Ui.Field<int>(page, "endX") - Ui.Field<int>(page, "startX") + 1;
+                        }
                     }) > 0, "blank preview of tab " + tab);
                     if (tab == 0)
                     {
                         Assert.Equal(Balli.dataList.Columns.Count, columns);
                         // Every row is printed once, also after the preview has printed them.
-                        int rows = 0;
-                        foreach (object page in Ui.Field<ArrayList>(Ui.Field<object>(Ui.Field<object>(App.Db, "PrintData"), "cPrintLV"), "pages"))
-                            if (Ui.Field<int>(page, "startY") == 0)
-                                rows += Ui.Field<int>(page, "endX") - Ui.Field<int>(page, "startX") + 1;
                         Assert.Equal(Balli.dataList.Items.Count, rows);
                     }
                     if (tab == 4)
