@@ -11,14 +11,14 @@ namespace PointBlank
         {
             InitializeComponent();
             
-            foo();
+            FetchAdvert();
         }
 
         /// <summary>
         /// Fetches the page on the UI thread from the constructor, so the form blocks until the
         /// response finishes, and a network error is thrown out of construction.
         /// </summary>
-        public void foo()
+        public void FetchAdvert()
         {
             StringBuilder stringBuilder = new StringBuilder();
             byte[] buf = new byte[8192];

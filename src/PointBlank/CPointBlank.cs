@@ -59,7 +59,7 @@ namespace PointBlank
       private string VisiblePanel = "NONE";
 
 		// Windows
-      private MainMenu Windows;
+      private MainMenu mainMenu;
       private MenuItem menuItem5;
       private MenuItem menuItem7;
       private MenuItem menuItem1;
@@ -119,7 +119,7 @@ namespace PointBlank
          // Initialize Arrays
          for (int index = 0; index < 10; index++)
          {
-            TrajectoryData[index] = new BallisticFuncs.SNAPSHOT[3001];
+            TrajectoryData[index] = new BallisticFuncs.SNAPSHOT[Ballistics._MAXDISTANCE];
             PBRs[index] = new double[48];            
          }
 
@@ -229,7 +229,7 @@ namespace PointBlank
 		{
          this.components = new System.ComponentModel.Container();
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CPointBlank));
-         this.Windows = new System.Windows.Forms.MainMenu(this.components);
+         this.mainMenu = new System.Windows.Forms.MainMenu(this.components);
          this.menuItem7 = new System.Windows.Forms.MenuItem();
          this.menuItem5 = new System.Windows.Forms.MenuItem();
          this.menuItem1 = new System.Windows.Forms.MenuItem();
@@ -268,9 +268,9 @@ namespace PointBlank
          this.mControlDatabase = new ControlDatabase();
          this.SuspendLayout();
          // 
-         // Windows
+         // mainMenu
          // 
-         this.Windows.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+         this.mainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem7,
             this.menuItem5,
             this.menuItem1,
@@ -546,7 +546,7 @@ namespace PointBlank
          this.Controls.Add(this.mControlDatabase);
          this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
          this.KeyPreview = true;
-         this.Menu = this.Windows;
+         this.Menu = this.mainMenu;
          this.MinimumSize = new System.Drawing.Size(640, 480);
          this.Name = "CPointBlank";
          this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
@@ -1229,8 +1229,7 @@ namespace PointBlank
          minColWidth = 45f;
 
          // Number of rows should be static - 1 row per 15 pixels
-         float tplus = (canvas_height-bottomMargin)/row_height;
-         num_Rows = (float)Math.Ceiling(tplus);
+         num_Rows = (float)Math.Ceiling((canvas_height-bottomMargin)/row_height);
 
          // Num_Cols is based on max yardage and yardage increment, but is dynamically adjusted if
          // cols fit within the configured window.
@@ -1949,8 +1948,8 @@ namespace PointBlank
                fnode.mWeaponData.mDrawName = FirearmRoot1["Name"].InnerText;
 
                fnode.Text = fnode.mWeaponData.mDrawName;
-               double test = Units.SafeStr2Double(fnode.mWeaponData.mDiameter, false);
-               if (test == 0 || test > 1.0)
+               double diameter = Units.SafeStr2Double(fnode.mWeaponData.mDiameter, false);
+               if (diameter == 0 || diameter > 1.0)
                {
                   // diameter lookup by caliber name
                   string dia = mControlDatabase.mControlLoad.LookupDiaByName(fnode.mWeaponData.mCaliber);
@@ -2316,8 +2315,8 @@ namespace PointBlank
 									AddXMLElement(xmlDoc, ShotsElement, "YPos", s.mY.ToString());
                AddXMLElement(xmlDoc, ShotsElement, "Active", (s.mActive == true ? "TRUE" : "FALSE"));
 
-                        string test = s.mColor.ToString();
-                        string sub = test.Substring(7, (s.mColor.ToString().Length -8));
+                        string colorText = s.mColor.ToString();
+                        string sub = colorText.Substring(7, (colorText.Length -8));
 									AddXMLElement(xmlDoc, ShotsElement, "Color", sub);
 									TargetsElement.AppendChild(ShotsElement);
                         }

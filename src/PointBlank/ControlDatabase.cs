@@ -927,7 +927,7 @@ namespace PointBlank
                 dest.ImageIndex = ImageIndex;
                 dest.Text = Text + " Copy";
                 dest.mType = mType;
-                dest.mtemp = mtemp;
+                dest.mLoadCount = mLoadCount;
 
                 dest.mWeaponData.mAction = mWeaponData.mAction;
                 dest.mWeaponData.mCaliber = mWeaponData.mCaliber;
@@ -952,7 +952,7 @@ namespace PointBlank
             }
 
             public int mType;
-            public int mtemp;
+            public int mLoadCount;
             public ChooseRifle.rifle mWeaponData;
         }
 

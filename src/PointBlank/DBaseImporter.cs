@@ -154,8 +154,8 @@ namespace PointBlank
                                 // ArgumentException.
                                 ControlDatabase.FirearmTreeNode ftn = new ControlDatabase.FirearmTreeNode(node.Nodes[j].Nodes[k].Text);
                                 ControlDatabase.FirearmTreeNode ftAsTreeView = node.Nodes[j].Nodes[k] as ControlDatabase.FirearmTreeNode;
-                                // mtemp carries the number of child nodes the firearm already has.
-                                ftn.mtemp = node.Nodes[j].Nodes[k].Nodes.Count;
+                                // mLoadCount carries the number of child nodes the firearm already has.
+                                ftn.mLoadCount = node.Nodes[j].Nodes[k].Nodes.Count;
                                 ftn.mWeaponData = ftAsTreeView.mWeaponData;
                                 ftn.mWeaponData.mDrawName = ftn.mWeaponData.mName + ", " + ftn.mWeaponData.mMfg + ", " + ftn.mWeaponData.mModel;
                                 tn2.Nodes.Add(ftn);
