@@ -718,16 +718,16 @@ namespace BallisticFuncs
 				double cfEnergy = 1.0;
 
 				snaps[range].Range = range;
-				snaps[range].Elevation = (double)e * cfElevation;
-				snaps[range].Velocity = (double)u * cfVelocity;
-				snaps[range].Energy = (double)en * cfEnergy;
-				snaps[range].TimeofFlight = (double)t;
-				snaps[range].Drop = (double)-d * cfElevation;
-				snaps[range].EstMaxY = (double)hm * cfElevation;
-				snaps[range].Deflection_10mphwind = (double)df;
+				snaps[range].Elevation = e * cfElevation;
+				snaps[range].Velocity = u * cfVelocity;
+				snaps[range].Energy = en * cfEnergy;
+				snaps[range].TimeofFlight = t;
+				snaps[range].Drop = -d * cfElevation;
+				snaps[range].EstMaxY = hm * cfElevation;
+				snaps[range].Deflection_10mphwind = df;
 
 				range += dx;
-				x += (double)dx;
+				x += dx;
 			} while (x <= mx && i == 0 && range < maxDistance);
 
             FixWindDrift(snaps, maxDistance + 1);

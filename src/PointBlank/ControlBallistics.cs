@@ -56,7 +56,7 @@ namespace PointBlank
         private System.Windows.Forms.Button BtnCalcME;
         private System.Windows.Forms.Label label37;
         private System.Windows.Forms.GroupBox groupBox5;
-        private System.Windows.Forms.Button BtnCalcRecuil;
+        private System.Windows.Forms.Button BtnCalcRecoil;
         private System.Windows.Forms.Label label34;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.Button BtnCalcTKO;
@@ -149,12 +149,12 @@ namespace PointBlank
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();
             
-            controlAltitude.MyEvent += new EventHandler(myHandler);
-            controlScopeHeight.MyEvent += new EventHandler(myHandler);
-            controlTargDist.MyEvent += new EventHandler(myHandler);
-            controlTemperature.MyEvent += new EventHandler(myHandler);
-            controlWeight.MyEvent += new EventHandler(myHandler);
-            controlVelocity.MyEvent += new EventHandler(myHandler);
+            controlAltitude.ValueChanged += new EventHandler(OnUnitValueChanged);
+            controlScopeHeight.ValueChanged += new EventHandler(OnUnitValueChanged);
+            controlTargDist.ValueChanged += new EventHandler(OnUnitValueChanged);
+            controlTemperature.ValueChanged += new EventHandler(OnUnitValueChanged);
+            controlWeight.ValueChanged += new EventHandler(OnUnitValueChanged);
+            controlVelocity.ValueChanged += new EventHandler(OnUnitValueChanged);
 
             // Eleven names, index 0 "Not Drawn" plus ten colors. The combo index is stored as
             // mColor and used with GetColor, GetColorName and GetColorBrush, so all three tables
@@ -260,7 +260,7 @@ namespace PointBlank
             this.BtnCalcME = new System.Windows.Forms.Button();
             this.label37 = new System.Windows.Forms.Label();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
-            this.BtnCalcRecuil = new System.Windows.Forms.Button();
+            this.BtnCalcRecoil = new System.Windows.Forms.Button();
             this.label34 = new System.Windows.Forms.Label();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.BtnCalcTKO = new System.Windows.Forms.Button();
@@ -652,7 +652,7 @@ namespace PointBlank
             // 
             // groupBox5
             // 
-            this.groupBox5.Controls.Add(this.BtnCalcRecuil);
+            this.groupBox5.Controls.Add(this.BtnCalcRecoil);
             this.groupBox5.Controls.Add(this.label34);
             this.groupBox5.Location = new System.Drawing.Point(282, 269);
             this.groupBox5.Name = "groupBox5";
@@ -660,14 +660,14 @@ namespace PointBlank
             this.groupBox5.TabIndex = 22;
             this.groupBox5.TabStop = false;
             // 
-            // BtnCalcRecuil
+            // BtnCalcRecoil
             // 
-            this.BtnCalcRecuil.Location = new System.Drawing.Point(8, 46);
-            this.BtnCalcRecuil.Name = "BtnCalcRecuil";
-            this.BtnCalcRecuil.Size = new System.Drawing.Size(200, 23);
-            this.BtnCalcRecuil.TabIndex = 228;
-            this.BtnCalcRecuil.Text = "Calculate Recoil";
-            this.BtnCalcRecuil.Click += new System.EventHandler(this.BtnCalcRecoil_Click);
+            this.BtnCalcRecoil.Location = new System.Drawing.Point(8, 46);
+            this.BtnCalcRecoil.Name = "BtnCalcRecoil";
+            this.BtnCalcRecoil.Size = new System.Drawing.Size(200, 23);
+            this.BtnCalcRecoil.TabIndex = 228;
+            this.BtnCalcRecoil.Text = "Calculate Recoil";
+            this.BtnCalcRecoil.Click += new System.EventHandler(this.BtnCalcRecoil_Click);
             // 
             // label34
             // 
@@ -1140,7 +1140,7 @@ namespace PointBlank
         }
 
         /// <summary>
-        /// bIsUpdating suppresses the TextChanged and MyEvent handlers while fields are set from
+        /// bIsUpdating suppresses the TextChanged and ValueChanged handlers while fields are set from
         /// code. Without it, each assignment would write a half-filled form back into the selected
         /// BalliVars entry.
         /// </summary>
@@ -1340,7 +1340,7 @@ namespace PointBlank
         /// <summary>
         /// Stores first, then validates, so CheckRanges reads the same values just saved.
         /// </summary>
-        void myHandler(object sender, EventArgs e)
+        void OnUnitValueChanged(object sender, EventArgs e)
         {
             if (bIsUpdating)
                 return;
@@ -2148,10 +2148,9 @@ namespace PointBlank
                     else if (comboMoaType.SelectedIndex == 4)
                         elevationDelta /= 3.439380911435942950375543152651; // MIL-DOT
 
-                    string tmpS = string.Format("{0:0.00}", elevationDelta);
                     // lineIDX matches the row just added, because the list was cleared and rows
                     // are added in step with the outer loop.
-                    MOAlist.Items[lineIDX].SubItems.Add(tmpS);
+                    MOAlist.Items[lineIDX].SubItems.Add(string.Format("{0:0.00}", elevationDelta));
                 }
                 lineIDX++;
             }
@@ -2168,7 +2167,7 @@ namespace PointBlank
         /// </summary>
         public void ComputePointBlankRange(double KillZone, out double ZeroRange, out double MaxRange, double bc, double weight, double vel, double zero, double scope, double temp, double alt)
         {
-            const int calcRange = 3001;
+            const int calcRange = BallisticFuncs.Ballistics._MAXDISTANCE;
             BallisticFuncs.SNAPSHOT[] snaps = new BallisticFuncs.SNAPSHOT[calcRange];    
 
             int mzero = 900;
@@ -2236,7 +2235,7 @@ namespace PointBlank
         private double HighestPoint(BallisticFuncs.SNAPSHOT[] snaps)
         {
             double highestPoint = -50.0;
-            for (int x = 0; x < 3001; x++)
+            for (int x = 0; x < BallisticFuncs.Ballistics._MAXDISTANCE; x++)
             {
                 if (snaps[x].Elevation > highestPoint)
                     highestPoint = snaps[x].Elevation;
@@ -2646,7 +2645,7 @@ namespace PointBlank
             {
                 // 3001 samples cover yard indexes 0–3000. Getters read up to 2500 and the
                 // point-blank search up to 3000.
-                TrajectoryData = new BallisticFuncs.SNAPSHOT[3001];
+                TrajectoryData = new BallisticFuncs.SNAPSHOT[BallisticFuncs.Ballistics._MAXDISTANCE];
                 // Only the first 20 entries are filled, ten kill zones with two values each.
                 PBRs = new double[48];
                 Reset(i);

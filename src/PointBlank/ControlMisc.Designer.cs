@@ -42,7 +42,7 @@ namespace PointBlank
             this.BtnCalcME = new System.Windows.Forms.Button();
             this.label37 = new System.Windows.Forms.Label();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
-            this.BtnCalcRecuil = new System.Windows.Forms.Button();
+            this.BtnCalcRecoil = new System.Windows.Forms.Button();
             this.label34 = new System.Windows.Forms.Label();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.label36 = new System.Windows.Forms.Label();
@@ -154,7 +154,7 @@ namespace PointBlank
             // 
             // groupBox5
             // 
-            this.groupBox5.Controls.Add(this.BtnCalcRecuil);
+            this.groupBox5.Controls.Add(this.BtnCalcRecoil);
             this.groupBox5.Controls.Add(this.label34);
             this.groupBox5.Location = new System.Drawing.Point(16, 144);
             this.groupBox5.Name = "groupBox5";
@@ -162,13 +162,13 @@ namespace PointBlank
             this.groupBox5.TabIndex = 17;
             this.groupBox5.TabStop = false;
             // 
-            // BtnCalcRecuil
+            // BtnCalcRecoil
             // 
-            this.BtnCalcRecuil.Location = new System.Drawing.Point(8, 64);
-            this.BtnCalcRecuil.Name = "BtnCalcRecuil";
-            this.BtnCalcRecuil.Size = new System.Drawing.Size(200, 23);
-            this.BtnCalcRecuil.TabIndex = 7;
-            this.BtnCalcRecuil.Text = "Calculate Recoil";
+            this.BtnCalcRecoil.Location = new System.Drawing.Point(8, 64);
+            this.BtnCalcRecoil.Name = "BtnCalcRecoil";
+            this.BtnCalcRecoil.Size = new System.Drawing.Size(200, 23);
+            this.BtnCalcRecoil.TabIndex = 7;
+            this.BtnCalcRecoil.Text = "Calculate Recoil";
             // 
             // label34
             // 
@@ -245,7 +245,7 @@ namespace PointBlank
         private Button BtnCalcME;
         private Label label37;
         private GroupBox groupBox5;
-        private Button BtnCalcRecuil;
+        private Button BtnCalcRecoil;
         private Label label34;
         private GroupBox groupBox3;
         private Label label36;

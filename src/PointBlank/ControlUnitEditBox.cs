@@ -10,7 +10,7 @@ namespace PointBlank
         /// Raised after the text changes and mValue has been updated, so handlers can read
         /// GetValue. Not raised for the unit-type text that SetIsMetric and SetDataField write.
         /// </summary>
-        public event EventHandler                       MyEvent;
+        public event EventHandler                       ValueChanged;
 
 /// <summary>
 /// When true, unit values are formatted with three decimals instead of two. This takes effect on
@@ -35,7 +35,7 @@ private bool bUse3DecimalPlaces = false;
         bool                                        bIsMetric = false;
         /// <summary>
         /// While true, textBox_TextChanged ignores changes. Text written from mValue is then not
-        /// parsed back into mValue and raises no MyEvent.
+        /// parsed back into mValue and raises no ValueChanged.
         /// </summary>
         bool                                        bSpecialUnitOverride = false;
 
@@ -138,7 +138,7 @@ private bool bUse3DecimalPlaces = false;
             }
 
             // Without this flag the rounded text would be parsed back into mValue, dropping
-            // precision beyond the shown decimals, and MyEvent would fire.
+            // precision beyond the shown decimals, and ValueChanged would fire.
             bSpecialUnitOverride = true;
 
             // string.Format follows the current culture, so the decimal mark may be a comma.
@@ -364,10 +364,10 @@ private bool bUse3DecimalPlaces = false;
             mToolTip.SetToolTip(textBox, str);
         }
 
-        protected virtual void OnMyEvent(EventArgs args)
+        protected virtual void OnValueChanged(EventArgs args)
         {
-            if (MyEvent != null)
-                MyEvent(this, args);
+            if (ValueChanged != null)
+                ValueChanged(this, args);
         }
 
         /// <summary>
@@ -473,21 +473,20 @@ private bool bUse3DecimalPlaces = false;
             }
 
             // Call parent
-            EventArgs arg = new EventArgs();
             // This is raised even when the text could not be parsed.
-            OnMyEvent(arg);
+            OnValueChanged(EventArgs.Empty);
         }
         /// <summary>
         /// The data is imperial text. For unit types it is parsed into mValue and then shown in the
         /// current units. For other types it is written as is, so textBox_TextChanged parses it and
-        /// raises MyEvent. Null or empty data clears the box and stores 0.
+        /// raises ValueChanged. Null or empty data clears the box and stores 0.
         /// </summary>
         public void SetDataField(string data)
         {
 
             if ((data == null) || (data.Length == 0))
             {
-                // This write is not guarded by the override flag. It raises MyEvent unless the box
+                // This write is not guarded by the override flag. It raises ValueChanged unless the box
                 // was already empty.
                 textBox.Text = "";
                 mValue = 0.0;

@@ -241,9 +241,9 @@ namespace PointBlank
                 return ConvertFt_M(val);
         }
 
-        public static double ConvertFt_MIfMetric(double str, bool metric)
+        public static double ConvertFt_MIfMetric(double val, bool metric)
         {
-            return ConvertFps_MsIfMetric(str, metric);
+            return ConvertFps_MsIfMetric(val, metric);
         }
 
         /// <summary>

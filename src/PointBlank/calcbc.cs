@@ -360,12 +360,12 @@ namespace PointBlank
 
 		private void edMV100_TextChanged(object sender, System.EventArgs e)
 		{
-			double mv = Units.SafeStr2Double( edMV100.Text, true ); // In Fps
+			double mv100 = Units.SafeStr2Double( edMV100.Text, true ); // In Fps
 			if( bMetric )
-				mv = Units.ConvertMs_Fps( mv );
+				mv100 = Units.ConvertMs_Fps( mv100 );
 
 			bMV100_Valid = true;
-			if( mv<500.0 || mv>5000.0 )
+			if( mv100<500.0 || mv100>5000.0 )
 				bMV100_Valid = false;
 
 			CheckConstraints();

@@ -318,7 +318,7 @@ namespace PointBlank.Tests
                 double joules = Units.SafeStr2Double(Calculate<CalcME>("BtnCalcME", true, new[] { "edBw", "150", "edMV", "853.44" }, "Energy")[0], false);
                 Assert.Equal(Units.ConvertFPE_Joules(2611.94), joules, 0);
 
-                string[] recoil = Calculate<CalcRecoil>("BtnCalcRecuil", false, new[] { "edBW", "150", "edBV", "2800", "edPW", "50", "edGW", "8" }, "edRE", "edRV");
+                string[] recoil = Calculate<CalcRecoil>("BtnCalcRecoil", false, new[] { "edBW", "150", "edBV", "2800", "edPW", "50", "edGW", "8" }, "edRE", "edRV");
                 Assert.Equal(17.0, Units.SafeStr2Double(recoil[0], false), 1);
                 Assert.Equal(11.7, Units.SafeStr2Double(recoil[1], false), 1);
 
