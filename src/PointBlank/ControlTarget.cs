@@ -385,12 +385,12 @@ namespace PointBlank
         public void DrawTarget(Graphics g, ControlDatabase.TargetTreeNode node, int Left, int Top, int Width, int Height)
         {
             Brush br = new SolidBrush(Color.White);
-            Brush brw = new SolidBrush(Color.Red);
+            Brush redBrush = new SolidBrush(Color.Red);
 
-            Pen wPen = new Pen(Color.Black, 1);
+            Pen blackPen = new Pen(Color.Black, 1);
             Pen rPen = new Pen(Color.Red, 4);
             Pen rPen2 = new Pen(Color.Red, 2);
-            Pen grePen = new Pen(Color.Green, 2);
+            Pen greenPen = new Pen(Color.Green, 2);
             Pen bluePen = new Pen(Color.Blue, 2);
             Font txtFont = new Font("Arial",10);
             StringFormat format = new StringFormat();
@@ -421,7 +421,7 @@ namespace PointBlank
             Y = -(float)((grpMinY * 100) * (yscale)) * scaley;
 
             // grp box
-            g.DrawRectangle(grePen, X + Left + xcenter * scalex, Y + Top + ycenter * scaley - (float) (((grpMaxY-grpMinY) * 100 * yscale) * scaley), 
+            g.DrawRectangle(greenPen, X + Left + xcenter * scalex, Y + Top + ycenter * scaley - (float) (((grpMaxY-grpMinY) * 100 * yscale) * scaley), 
                                     (float)(((grpMaxX - grpMinX) * 100 * xscale) * scalex), 
                                     (float)(((grpMaxY - grpMinY) * 100 * yscale) * scaley));
 
@@ -458,7 +458,7 @@ namespace PointBlank
                     X = (float)((shot.mX * 100) * (xscale)) * scalex;
                     Y = -(float)((shot.mY * 100) * (yscale)) * scaley;
 
-                    Pen sPen = wPen;
+                    Pen sPen = blackPen;
 
                     // The shot whose row is selected gets the thick red outline; all others get
                     // the thin black pen.
@@ -474,7 +474,7 @@ namespace PointBlank
                     // the table.
                     String s = i.ToString();
                     SizeF si = g.MeasureString(s, txtFont);
-                    g.DrawString(s, txtFont, brw, X + Left + xcenter * scalex - si.Width/2, Y + Top + ycenter * scaley - si.Height / 2, format);
+                    g.DrawString(s, txtFont, redBrush, X + Left + xcenter * scalex - si.Width/2, Y + Top + ycenter * scaley - si.Height / 2, format);
                 }
             }
 
@@ -486,7 +486,7 @@ namespace PointBlank
                 X = (float)((grpCenterX * 100) * (xscale)) * scalex;
                 Y = -(float)((grpCenterY * 100) * (yscale)) * scaley;
 
-                g.FillEllipse(brw, X + Left + xcenter*scalex - ssiz / 2, Y + Top + ycenter*scaley - ssiz / 2, ssiz, ssiz);
+                g.FillEllipse(redBrush, X + Left + xcenter*scalex - ssiz / 2, Y + Top + ycenter*scaley - ssiz / 2, ssiz, ssiz);
             }
         }
 
@@ -871,8 +871,7 @@ namespace PointBlank
                 }
 
                 ListViewItem lvitem = mShotsTable.Items[selection] as ListViewItem;
-                String temp = String.Format("{0:0.}", Units.ConvertFps_MsIfMetric(item.mVelocity, bMetric));
-                lvitem.Text = temp;
+                lvitem.Text = String.Format("{0:0.}", Units.ConvertFps_MsIfMetric(item.mVelocity, bMetric));
                 imagepanel.Invalidate();
 
                 SaveChanges();
@@ -899,8 +898,7 @@ namespace PointBlank
                 }
 
                 ListViewItem lvitem = mShotsTable.Items[selection] as ListViewItem;
-                String temp =  String.Format ("{0:0.00}", Units.ConvertIn_CMIfMetric(item.mX, bMetric));
-                lvitem.SubItems[1].Text = temp;
+                lvitem.SubItems[1].Text = String.Format ("{0:0.00}", Units.ConvertIn_CMIfMetric(item.mX, bMetric));
                 CalcAvGroupSize();
                 CalcWidestSpread();
                 imagepanel.Invalidate();
@@ -927,8 +925,7 @@ namespace PointBlank
                 }
 
                 ListViewItem lvitem = mShotsTable.Items[selection] as ListViewItem;
-                String temp = String.Format("{0:0.00}", Units.ConvertIn_CMIfMetric(item.mY, bMetric));
-                lvitem.SubItems[2].Text = temp;
+                lvitem.SubItems[2].Text = String.Format("{0:0.00}", Units.ConvertIn_CMIfMetric(item.mY, bMetric));
                 CalcAvGroupSize();
                 CalcWidestSpread();
                 imagepanel.Invalidate();
@@ -937,7 +934,7 @@ namespace PointBlank
 
         private void ControlTarget_SizeChanged(object sender, EventArgs e)
         {
-            Console.WriteLine("{0} Loc {1}:{2} Size {3}:{4}", xxxx++,
+            Console.WriteLine("{0} Loc {1}:{2} Size {3}:{4}", logLineCount++,
                                                               imagepanel.Location.X,
                                                               imagepanel.Location.Y,
                                                               imagepanel.Size.Width,
@@ -945,16 +942,16 @@ namespace PointBlank
             imagepanel.Invalidate();
         }
 
-        static int xxxx = 0;
+        static int logLineCount = 0;
 
         private void ControlTarget_Scroll(object sender, ScrollEventArgs e)
         {
-            Console.WriteLine("{0} Loc {1}:{2} Size {3}:{4}", xxxx++,
+            Console.WriteLine("{0} Loc {1}:{2} Size {3}:{4}", logLineCount++,
                                                               imagepanel.Location.X,
                                                               imagepanel.Location.Y,
                                                               imagepanel.Size.Width,
                                                               imagepanel.Size.Height);
-            Console.WriteLine("{0} Loc {1}:{2} Size {3}:{4}", xxxx++,
+            Console.WriteLine("{0} Loc {1}:{2} Size {3}:{4}", logLineCount++,
                                                               this.Parent.Location.X, 
                                                               this.Parent.Location.Y, 
                                                               this.Parent.Size.Width,

@@ -152,13 +152,13 @@ namespace PointBlank
 
 		private void tabPage2_Paint(object sender, PaintEventArgs e)
 		{
-  			ControlDatabase.TargetTreeNode tt = targs.Count > 0 ? (targs[0] as TargComparison.TNODE).target : null;
+  			ControlDatabase.TargetTreeNode firstTarget = targs.Count > 0 ? (targs[0] as TargComparison.TNODE).target : null;
 
-			DrawTarget(e.Graphics, tt, 0, 0, this.imagepanel.Size.Width, this.imagepanel.Size.Height);
+			DrawTarget(e.Graphics, firstTarget, 0, 0, this.imagepanel.Size.Width, this.imagepanel.Size.Height);
 
 			SolidBrush white = new SolidBrush(System.Drawing.Color.White);
-			Rectangle fillme = new Rectangle(this.imagepanel.Size.Width, 0, this.imagepanel2.Width, this.imagepanel2.Height);
-			e.Graphics.FillRectangle(white, fillme);
+			Rectangle legendArea = new Rectangle(this.imagepanel.Size.Width, 0, this.imagepanel2.Width, this.imagepanel2.Height);
+			e.Graphics.FillRectangle(white, legendArea);
 
 			float yVal = 0.0f;
 			for(int x=0;x<targs.Count;x++)
@@ -180,7 +180,7 @@ namespace PointBlank
 			}
 		}
 
-		public void DrawTarget(Graphics g, ControlDatabase.TargetTreeNode nodexx, int Left, int Top, int Width, int Height)
+		public void DrawTarget(Graphics g, ControlDatabase.TargetTreeNode node, int Left, int Top, int Width, int Height)
 		{
 			SolidBrush sbwhite = new SolidBrush(System.Drawing.Color.White);
 			SolidBrush sbred = new SolidBrush(System.Drawing.Color.Red);
