@@ -340,7 +340,7 @@ namespace PointBlank
                 PrintingObjectIndex++;
                 // The index is already past this row, so the next page resumes with the following
                 // row; a row that only partly fits is still drawn on this page below the margin.
-                if ((float)startY >= e.MarginBounds.Bottom)
+                if (startY >= e.MarginBounds.Bottom)
                 {
                     e.HasMorePages = true;
                     return;
@@ -428,13 +428,13 @@ namespace PointBlank
         public void DrawTargInfo(PrintPageEventArgs e, ControlDatabase.TargetTreeNode tnode, ControlTarget Ctarg, bool newpage)
         {
             Console.WriteLine("foo");
-            int startX = (int)e.MarginBounds.Left;
+            int startX = e.MarginBounds.Left;
 
             int l;  //left field counter
             int r;  //right field counter
             // Midpoint of the margin area. For example, with Left 100 and Right 750 it is 650 / 2
             // + 100 = 425.
-            float centerLine = (float)(e.MarginBounds.Right - e.MarginBounds.Left);
+            float centerLine = e.MarginBounds.Right - e.MarginBounds.Left;
             centerLine = ((centerLine / 2) + e.MarginBounds.Left);  //center of the right side
 
             ControlDatabase.LoadTreeNode ltreenode;
@@ -642,7 +642,7 @@ namespace PointBlank
         {
             string drawstr;
 
-            float centerLine = (float)(e.MarginBounds.Right - e.MarginBounds.Left);
+            float centerLine = e.MarginBounds.Right - e.MarginBounds.Left;
             centerLine = ((centerLine / 2) + e.MarginBounds.Left);  //center of the right side
 
 
@@ -675,45 +675,45 @@ namespace PointBlank
             drawstr = string.Format("Style: ");
             DrawStringPair(e, drawstr, fnode.mWeaponData.mStyle, 9999, -1, printLineIdx + l);
             l++;
-            float rigthAlign;
+            float rightAlign;
 
-            rigthAlign = e.MarginBounds.Left + (float)((e.MarginBounds.Right - e.MarginBounds.Left) * .45);
+            rightAlign = e.MarginBounds.Left + (float)((e.MarginBounds.Right - e.MarginBounds.Left) * .45);
             // Rows restart at 1 so this column lines up with Mfg, Model and so on, on the rows
             // below the rule.
             l = 1;
             drawstr = string.Format("Action: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mAction, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mAction, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Serial Number: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mSerial, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mSerial, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Grade: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mGrade, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mGrade, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Purchase Date: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mDate, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mDate, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Purchase Price: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mPrice, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mPrice, rightAlign, 0, printLineIdx + l);
             l++;
 
             // Scope fields use right-aligned labels ending at 88% of the width.
-            rigthAlign = e.MarginBounds.Left + (float)((e.MarginBounds.Right - e.MarginBounds.Left) * .88);
+            rightAlign = e.MarginBounds.Left + (float)((e.MarginBounds.Right - e.MarginBounds.Left) * .88);
             l = 1;
             drawstr = string.Format("Scope Mfg: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeMfg, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeMfg, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Scope Model: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeModel, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeModel, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Scope Serial: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeSerial, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeSerial, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Scope Purchase Date: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeDate, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopeDate, rightAlign, 0, printLineIdx + l);
             l++;
             drawstr = string.Format("Scope Purchase Price: ");
-            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopePrice, rigthAlign, 0, printLineIdx + l);
+            DrawStringPair(e, drawstr, fnode.mWeaponData.mScopePrice, rightAlign, 0, printLineIdx + l);
             l++;
 
             //draw a section break
@@ -805,7 +805,7 @@ namespace PointBlank
         public void DrawLoadInfo(PrintPageEventArgs e, ControlDatabase.LoadTreeNode lnode, bool bMetric)
         {
             string drawstr;
-            float leftWidth = (float)(e.MarginBounds.Left);
+            float leftWidth = e.MarginBounds.Left;
 
 
             int l;  //left field counter

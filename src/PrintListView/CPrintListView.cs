@@ -29,15 +29,15 @@ namespace PrintListView
 		int printpagenum;
 
 		/// <summary>
-		/// The field names do not match their use. startX and endX are the first and last row
-		/// indexes. startY and endY are the start (inclusive) and end (exclusive) column indexes.
+		/// startRow and endRow are the first and last row indexes. startCol and endCol are the
+		/// start (inclusive) and end (exclusive) column indexes.
 		/// </summary>
 		class printPageVars
 		{
-			public int startX;
-			public int endX;
-			public int startY;
-			public int endY;
+			public int startRow;
+			public int endRow;
+			public int startCol;
+			public int endCol;
 		}
 
 		ArrayList pages;
@@ -74,17 +74,17 @@ namespace PrintListView
 		public void CalcLayout(PrintPageEventArgs e, ListView lv, float startX, float startY)
 		{
 			float rightX = startX;
-			float rightMargin = 1.2f;
+			float colWidthScale = 1.2f;
 
 			printPageVars localpv;
 
 			Graphics g = e.Graphics;
-			int yStart = 0;
+			int colStart = 0;
 			for (int colCnt = 0; colCnt < lv.Columns.Count; colCnt++)
 			{
 				stringSize = g.MeasureString(lv.Columns[colCnt].Text, drawFont);
 				// Each column is printed at 1.2 times its on-screen width.
-				rightX += lv.Columns[colCnt].Width * rightMargin;
+				rightX += lv.Columns[colCnt].Width * colWidthScale;
 
 				// A column group is closed when the next column would pass the right margin, or
 				// when the last column is reached. The column that overflows is not included and
@@ -109,10 +109,10 @@ namespace PrintListView
 						if (lastY > e.MarginBounds.Bottom)
 						{
 							localpv = new printPageVars();
-							localpv.startX = lastrowCnt;
-							localpv.endX = rowCnt - 1;
-							localpv.startY = yStart;
-							localpv.endY = colCnt;
+							localpv.startRow = lastrowCnt;
+							localpv.endRow = rowCnt - 1;
+							localpv.startCol = colStart;
+							localpv.endCol = colCnt;
 							pages.Add(localpv);
 
 
@@ -123,17 +123,17 @@ namespace PrintListView
 
 
 					localpv = new printPageVars();
-					localpv.startX = lastrowCnt;
-					// endX is stored inclusive, here and in the page break above.
-					localpv.endX = rowCnt - 1;
-					localpv.startY = yStart;
-					localpv.endY = colCnt;
+					localpv.startRow = lastrowCnt;
+					// endRow is stored inclusive, here and in the page break above.
+					localpv.endRow = rowCnt - 1;
+					localpv.startCol = colStart;
+					localpv.endCol = colCnt;
 					pages.Add(localpv);
 
 
 					if (colCnt < lv.Columns.Count)
-						rightX = startX + lv.Columns[colCnt].Width * rightMargin;
-					yStart = colCnt;
+						rightX = startX + lv.Columns[colCnt].Width * colWidthScale;
+					colStart = colCnt;
 				}
 			}
 		}
@@ -142,7 +142,7 @@ namespace PrintListView
 		{
 			float rightX = startX;
 
-			float rightMargin = 1.2f;
+			float colWidthScale = 1.2f;
 
 			Graphics g = e.Graphics;
 
@@ -159,24 +159,24 @@ namespace PrintListView
 			printPageVars localpv = pages[printpagenum] as printPageVars;
 
 			// for each row/record
-			for (int rowCnt = localpv.startX; rowCnt <= localpv.endX; rowCnt++)
+			for (int rowCnt = localpv.startRow; rowCnt <= localpv.endRow; rowCnt++)
 			{
 				if (rowCnt < lv.Items.Count)
 				{
 					// Add the header if the first column
 					if (rowCnt == 0)
 					{
-						for (int colcnt = localpv.startY; colcnt < localpv.endY; colcnt++)
+						for (int colcnt = localpv.startCol; colcnt < localpv.endCol; colcnt++)
 						{
 							// Draw Header
 							stringSize = g.MeasureString(lv.Columns[colcnt].Text, drawFont);
-							g.FillRectangle(greyBrush, rightX, startY, lv.Columns[colcnt].Width * rightMargin, stringSize.Height);
-							g.DrawRectangle(blackPen, rightX, startY, lv.Columns[colcnt].Width * rightMargin, stringSize.Height);
+							g.FillRectangle(greyBrush, rightX, startY, lv.Columns[colcnt].Width * colWidthScale, stringSize.Height);
+							g.DrawRectangle(blackPen, rightX, startY, lv.Columns[colcnt].Width * colWidthScale, stringSize.Height);
 
 							drawFormat.Alignment = StringAlignment.Center;
-							g.DrawString(lv.Columns[colcnt].Text, drawFont, Brushes.Black, rightX + lv.Columns[colcnt].Width * rightMargin / 2, startY, drawFormat);
+							g.DrawString(lv.Columns[colcnt].Text, drawFont, Brushes.Black, rightX + lv.Columns[colcnt].Width * colWidthScale / 2, startY, drawFormat);
 
-							rightX += lv.Columns[colcnt].Width * rightMargin;
+							rightX += lv.Columns[colcnt].Width * colWidthScale;
 						}
 						startY += stringSize.Height;
 					}
@@ -185,18 +185,18 @@ namespace PrintListView
 					rightX = startX;
 
 					// For each Column in the Row we wish to print
-					for (int colcnt = localpv.startY; colcnt < localpv.endY; colcnt++)
+					for (int colcnt = localpv.startCol; colcnt < localpv.endCol; colcnt++)
 					{
 						// Draw each Column for the row
 						stringSize = g.MeasureString(lv.Columns[colcnt].Text, drawFont);
 						stringSize.Width *= 1.2f;
-						g.FillRectangle(whiteBrush, rightX, startY, lv.Columns[colcnt].Width * rightMargin, stringSize.Height);
-						g.DrawRectangle(blackPen, rightX, startY, lv.Columns[colcnt].Width * rightMargin, stringSize.Height);
+						g.FillRectangle(whiteBrush, rightX, startY, lv.Columns[colcnt].Width * colWidthScale, stringSize.Height);
+						g.DrawRectangle(blackPen, rightX, startY, lv.Columns[colcnt].Width * colWidthScale, stringSize.Height);
 
 						drawFormat.Alignment = StringAlignment.Center;
-						g.DrawString(lv.Items[rowCnt].SubItems[colcnt].Text, drawFont, Brushes.Black, rightX + lv.Columns[colcnt].Width * rightMargin / 2, startY, drawFormat);
+						g.DrawString(lv.Items[rowCnt].SubItems[colcnt].Text, drawFont, Brushes.Black, rightX + lv.Columns[colcnt].Width * colWidthScale / 2, startY, drawFormat);
 
-						rightX += lv.Columns[colcnt].Width * rightMargin;
+						rightX += lv.Columns[colcnt].Width * colWidthScale;
 					}
 
 					//Increment Y do a new line

@@ -478,9 +478,9 @@ namespace PointBlank.Tests
                     {
                         foreach (object page in Ui.Field<ArrayList>(Ui.Field<object>(data, "cPrintLV"), "pages"))
                         {
-                            columns = Math.Max(columns, Ui.Field<int>(page, "endY"));
-                            if (Ui.Field<int>(page, "startY") == 0)
-                                rows += Ui.Field<int>(page, "endX") - Ui.Field<int>(page, "startX") + 1;
+                            columns = Math.Max(columns, Ui.Field<int>(page, "endCol"));
+                            if (Ui.Field<int>(page, "startCol") == 0)
+                                rows += Ui.Field<int>(page, "endRow") - Ui.Field<int>(page, "startRow") + 1;
                         }
                     }) > 0, "blank preview of tab " + tab);
                     if (tab == 0)
