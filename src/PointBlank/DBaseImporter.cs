@@ -12,7 +12,7 @@ namespace PointBlank
     public class DBaseImporter
     {
         private ControlDatabase cDatabase;
-        private CPointBlank mom;
+        private CPointBlank cPointBlank;
 
         private ArrayList firearms;
         private ArrayList loads;
@@ -23,8 +23,8 @@ namespace PointBlank
         /// </summary>
         public DBaseImporter(CPointBlank pb)
         {
-            mom = pb;
-            cDatabase = mom.mControlDatabase;
+            cPointBlank = pb;
+            cDatabase = cPointBlank.mControlDatabase;
 
             MessageBox.Show("PointBlank uses a different data format for organizing \n " +
                 "load data than previous versions. All loads now require \n" +
@@ -153,10 +153,10 @@ namespace PointBlank
                                 // to only one tree. Adding the original node would throw an
                                 // ArgumentException.
                                 ControlDatabase.FirearmTreeNode ftn = new ControlDatabase.FirearmTreeNode(node.Nodes[j].Nodes[k].Text);
-                                ControlDatabase.FirearmTreeNode ftAsTreeView = node.Nodes[j].Nodes[k] as ControlDatabase.FirearmTreeNode;
+                                ControlDatabase.FirearmTreeNode sourceFirearm = node.Nodes[j].Nodes[k] as ControlDatabase.FirearmTreeNode;
                                 // mLoadCount carries the number of child nodes the firearm already has.
                                 ftn.mLoadCount = node.Nodes[j].Nodes[k].Nodes.Count;
-                                ftn.mWeaponData = ftAsTreeView.mWeaponData;
+                                ftn.mWeaponData = sourceFirearm.mWeaponData;
                                 ftn.mWeaponData.mDrawName = ftn.mWeaponData.mName + ", " + ftn.mWeaponData.mMfg + ", " + ftn.mWeaponData.mModel;
                                 tn2.Nodes.Add(ftn);
                             }

@@ -37,11 +37,11 @@ namespace SlkReader
 						// are kept. Every other SYLK record type is dropped here.
 						if (rowData.Substring(0, 1).CompareTo("F") == 0 && rowData.IndexOf(";Y") > -1)
 						{
-							slkRaw.Add((object)rowData);
+							slkRaw.Add(rowData);
 						}
 						if (rowData.Substring(0, 1).CompareTo("C") == 0)
 						{
-							slkRaw.Add((object)rowData);
+							slkRaw.Add(rowData);
 						}
 					}
 				}
@@ -131,7 +131,7 @@ namespace SlkReader
 						// position, so fixed column indexes in the parsers can move.
 						if (xstr.Length > 0)
 						{
-							rowData.Add((object)xstr);
+							rowData.Add(xstr);
 						}
 						index++;
 						continue;
@@ -250,10 +250,8 @@ namespace SlkReader
 
 		public void ParseDataintoPrimers(ArrayList primersList)
 		{
-			int ij = 0;
 			foreach (ArrayList currArrLocal in MasterData)
 			{
-				ij++;
 				if (currArrLocal.Count > 1)
 				{
 					// split of CSV Header
