@@ -1367,9 +1367,7 @@ namespace PointBlank
 				double vel = BalliVars[i].mVel;
                     double alt;
                     double temp;
-                    // Holds the load's sight height despite its name. It is passed where
-                    // CheckRanges and CalculateBallistics take the scope height.
-                    double wndvel = BalliVars[i].mScope;
+                    double scope = BalliVars[i].mScope;
                     double zero = BalliVars[i].mDist;
                     double weight = BalliVars[i].mWeight;
                     double angle = BalliVars[i].mAngle;
@@ -1377,7 +1375,7 @@ namespace PointBlank
                     temp = BalliVars[i].mTemp;
                     alt = BalliVars[i].mAlt;
 
-                    if (CheckRanges(vel,wndvel,temp,alt,zero,weight,bc))
+                    if (CheckRanges(vel,scope,temp,alt,zero,weight,bc))
                     {
                         // Clamps the angle to 0–90 before the solve.
                         if (angle < 0)
@@ -1394,7 +1392,7 @@ namespace PointBlank
                         // metres, the longer of the two units, so a later switch of units still
                         // finds every row. The getters index it by the rounded distance in yards,
                         // which can be one more than the whole yards of mMaxRange metres.
-                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, wndvel, temp, alt, angle, (int)Units.ConvertM_Yds(mMaxRange) + 2, 1);
+                        BalliCalculator.CalculateBallistics(BalliVars[i].TrajectoryData, bc, weight, vel, zero, scope, temp, alt, angle, (int)Units.ConvertM_Yds(mMaxRange) + 2, 1);
                         BalliVars[i].mIsValid = true;
 
                         // Shows the export button only when the table tab is open and the selected
@@ -1415,7 +1413,7 @@ namespace PointBlank
                         // UpdatePBRList reads them back in the same order.
                         for (double KillZoneRange = 2; KillZoneRange <= 20; KillZoneRange += 2)
                         {
-                            ComputePointBlankRange(KillZoneRange, out ZR, out MR, bc, weight, vel, zero, wndvel, temp, alt);    
+                            ComputePointBlankRange(KillZoneRange, out ZR, out MR, bc, weight, vel, zero, scope, temp, alt);    
                             BalliVars[i].PBRs[PBRidx++] = ZR; 
                             BalliVars[i].PBRs[PBRidx++] = MR; 
                         }
