@@ -58,7 +58,7 @@ namespace PointBlank
 
         double grpCenterX = 0;
         double grpCenterY = 0;
-        double grpRadius  = 0;
+        double grpDiameter  = 0;
         double grpMinX    = 0;
         double grpMaxX    = 0;
         double grpMinY    = 0;
@@ -413,9 +413,9 @@ namespace PointBlank
             float X = (float)((grpCenterX * 100) * (xscale)) * scalex;
             float Y = -(float)((grpCenterY * 100) * (yscale)) * scaley;
 
-            // grpRadius holds a diameter (see CalcAvGroupSize), so half of it is subtracted to
-            // centre the circle on the group centre.
-            g.DrawEllipse(rPen2, X + Left + xcenter * scalex - (float)((grpRadius*100 * xscale) * scalex)/2, Y + Top + ycenter * scaley - (float) ((grpRadius * 100 * yscale) * scaley) / 2, (float)((grpRadius * 100 * xscale) * scalex), (float)((grpRadius * 100 * yscale) * scaley));
+            // grpDiameter is the group's diameter (see CalcAvGroupSize), so half of it is
+            // subtracted to centre the circle on the group centre.
+            g.DrawEllipse(rPen2, X + Left + xcenter * scalex - (float)((grpDiameter*100 * xscale) * scalex)/2, Y + Top + ycenter * scaley - (float) ((grpDiameter * 100 * yscale) * scaley) / 2, (float)((grpDiameter * 100 * xscale) * scalex), (float)((grpDiameter * 100 * yscale) * scaley));
 
             X = (float)((grpMinX * 100) * (xscale)) * scalex;
             Y = -(float)((grpMinY * 100) * (yscale)) * scaley;
@@ -698,10 +698,10 @@ namespace PointBlank
 
         public void CalcAvGroupSize()
         {
-            double avVel = 0;
+            double avGroup = 0;
             grpCenterX = 0;
             grpCenterY = 0;
-            grpRadius  = 0;
+            grpDiameter  = 0;
             // These sentinels make the first active shot set both min and max. They assume
             // coordinates stay within ±99999.
             grpMinX = 99999;
@@ -709,8 +709,8 @@ namespace PointBlank
             grpMinY = 99999;
             grpMaxY = -99999;
 
-            // With no shots, the centre and radius stay 0 and min/max keep their sentinels.
-            mGroup.SetDataField(String.Format("{0:0.0000}", avVel));
+            // With no shots, the centre and diameter stay 0 and min/max keep their sentinels.
+            mGroup.SetDataField(String.Format("{0:0.0000}", avGroup));
             if (nodeRef.mShotString.Count == 0) return;
 
             int N = 0;
@@ -752,27 +752,27 @@ namespace PointBlank
                     double deltaY = grpCenterY - item.mY;
                     double rad = Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
 
-                    avVel += rad;
+                    avGroup += rad;
                     N++;
                 }
             }
 
             if (N != 0)
             {
-                avVel /= N;
+                avGroup /= N;
             }
             else
             {
-                avVel = 0;
+                avGroup = 0;
             }
 
             // The mean distance from the group centre is doubled, so the reported group is a
             // diameter. For example, distances 1, 1 and 2 average 1.33, giving 2.67.
-            avVel *= 2; // radius...
+            avGroup *= 2; // radius...
 
-            grpRadius = avVel;
+            grpDiameter = avGroup;
 
-            mGroup.SetDataField(String.Format("{0:0.0000}", avVel));
+            mGroup.SetDataField(String.Format("{0:0.0000}", avGroup));
         }
 
         public void CalcWidestSpread()
