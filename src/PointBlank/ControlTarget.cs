@@ -281,8 +281,7 @@ namespace PointBlank
 
             // The image is loaded from the file path in mTargetName, so that path must exist when
             // a node is shown.
-            if (objBitmap != null) objBitmap.Dispose();
-            objBitmap = new Bitmap(nodeRef.mTargetName);
+            UpdateImage(nodeRef.mTargetName);
 
             // reset these
             xcenter = objBitmap.Width / 2;
@@ -992,8 +991,7 @@ namespace PointBlank
                 if (String.Compare(oldName, newName) != 0)
                 {
                     nodeRef.mTargetName = newName;
-                    if (objBitmap != null) objBitmap.Dispose();
-                    objBitmap = new Bitmap(nodeRef.mTargetName);
+                    UpdateImage(nodeRef.mTargetName);
                 }
 
                 imagepanel.Invalidate();
