@@ -33,6 +33,15 @@ namespace PointBlank
         double lenFoot = 0;
 
         /// <summary>
+        /// Writes the value into the box unless the box is being typed in, so its text stays as
+        /// typed.
+        /// </summary>
+        private void ShowValue(TextBox box, double value)
+        {
+            if (!box.Focused) box.Text = value.ToString();
+        }
+
+        /// <summary>
         /// Rewrites every speed box from speedFps except the box being typed in, so its text stays
         /// as typed.
         /// </summary>
@@ -41,13 +50,13 @@ namespace PointBlank
             // Must be set before the first Text assignment; each assignment raises TextChanged
             // immediately and would otherwise call back into this method.
             updating = true;
-            if (!txtFps.Focused) txtFps.Text = speedFps.ToString();
+            ShowValue(txtFps, speedFps);
                         
-            if (!txtMPH.Focused) txtMPH.Text = Units.ConvertFPSMph(speedFps).ToString();
-            if (!txtKNOT.Focused) txtKNOT.Text = Units.ConvertFPSKnots(speedFps).ToString();
-            if (!txtCMS.Focused) txtCMS.Text = Units.ConvertFPSCMs(speedFps).ToString();
-            if (!txtMS.Focused) txtMS.Text = Units.ConvertFPSMS(speedFps).ToString();
-            if (!txtKPH.Focused) txtKPH.Text = Units.ConvertFPSKPH(speedFps).ToString();
+            ShowValue(txtMPH, Units.ConvertFPSMph(speedFps));
+            ShowValue(txtKNOT, Units.ConvertFPSKnots(speedFps));
+            ShowValue(txtCMS, Units.ConvertFPSCMs(speedFps));
+            ShowValue(txtMS, Units.ConvertFPSMS(speedFps));
+            ShowValue(txtKPH, Units.ConvertFPSKPH(speedFps));
 
             // Clearing here lets the next keystroke from the user be handled again.
             updating = false;
@@ -56,12 +65,12 @@ namespace PointBlank
         public void UpdateWeights()
         {
             updating = true;
-            if (!txtLBS.Focused) txtLBS.Text = weightLBs.ToString();
-            if (!txtGRNS.Focused) txtGRNS.Text = Units.Convert_LBsGRNs(weightLBs).ToString();
-            if (!txtOZ.Focused) txtOZ.Text = Units.Convert_LBSOz(weightLBs).ToString();
-            if (!txtTONS.Focused) txtTONS.Text = Units.Convert_LBSTon(weightLBs).ToString();
-            if (!txtGrams.Focused) txtGrams.Text = Units.Convert_LBsGrams(weightLBs).ToString();
-            if (!txtKiloGrams.Focused) txtKiloGrams.Text = Units.Convert_LBsKiloGrams(weightLBs).ToString();
+            ShowValue(txtLBS, weightLBs);
+            ShowValue(txtGRNS, Units.Convert_LBsGRNs(weightLBs));
+            ShowValue(txtOZ, Units.Convert_LBSOz(weightLBs));
+            ShowValue(txtTONS, Units.Convert_LBSTon(weightLBs));
+            ShowValue(txtGrams, Units.Convert_LBsGrams(weightLBs));
+            ShowValue(txtKiloGrams, Units.Convert_LBsKiloGrams(weightLBs));
 
             updating = false;
             this.Invalidate();
@@ -73,16 +82,16 @@ namespace PointBlank
 
             // Multipliers convert feet into each unit, e.g. lenFoot 5280 gives 63360 inches,
             // 0.9999... miles with the 0.000189394 factor, and 1609.344 meters.
-            if (!txtIN.Focused) txtIN.Text = (lenFoot * 12).ToString();
-            if (!txtFT.Focused) txtFT.Text = (lenFoot * 1).ToString();
+            ShowValue(txtIN, lenFoot * 12);
+            ShowValue(txtFT, lenFoot * 1);
             // One third is written with nine decimals, so 3 feet shows as 0.999999999 yards rather
             // than 1.
-            if (!txtYD.Focused) txtYD.Text = (lenFoot * 0.333333333).ToString();
-            if (!txtMI.Focused) txtMI.Text = (lenFoot * 0.000189394).ToString();
-            if (!txtMM.Focused) txtMM.Text = (lenFoot * 304.8).ToString();
-            if (!txtCM.Focused) txtCM.Text = (lenFoot * 30.48).ToString();
-            if (!txtM.Focused) txtM.Text = (lenFoot * 0.3048).ToString();
-            if (!txtKM.Focused) txtKM.Text = (lenFoot * 0.0003048).ToString();
+            ShowValue(txtYD, lenFoot * 0.333333333);
+            ShowValue(txtMI, lenFoot * 0.000189394);
+            ShowValue(txtMM, lenFoot * 304.8);
+            ShowValue(txtCM, lenFoot * 30.48);
+            ShowValue(txtM, lenFoot * 0.3048);
+            ShowValue(txtKM, lenFoot * 0.0003048);
 
             updating = false;
             this.Invalidate();
